@@ -9,5 +9,4 @@ namespace SQLAdministration
 								mtFavorite, // Der er ændring i favletter
 								mtStatusMessage} // Der er ændring i status
 
-	public delegate void UpdateEventHandler(UpdateEventArgs e);
 }

@@ -15,7 +15,7 @@ namespace SQLAdministration
 		private static string fSettingsFile = System.Windows.Forms.Application.StartupPath + "\\settings.xml";
 		private static string fErrorFile = System.Windows.Forms.Application.StartupPath + "\\Errors.Txt";
 		public static string LastError = ""; 
-		private static string lfUserFile = System.Windows.Forms.Application.StartupPath + "usersql.xml";
+		private static string lfUserFile = System.Windows.Forms.Application.StartupPath + "\\usersql.xml";
 		private static string lflocalUserFile = System.Windows.Forms.Application.StartupPath + "\\usersql.xml";
 		private static string fBaseUserFile = System.Windows.Forms.Application.StartupPath + "\\Baseusersql.xml";
 		public static string GetUserFileName()

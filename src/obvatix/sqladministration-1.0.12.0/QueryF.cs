@@ -11,7 +11,7 @@ using System.Xml;
 
 namespace SQLAdministration
 {
-	public class QueryF : System.Windows.Forms.Form
+	public class SQLF : System.Windows.Forms.Form
 	{
 		private static string fLanguageFile = Application.StartupPath + "\\Language.xml";
 		string _server = "";
@@ -91,7 +91,7 @@ namespace SQLAdministration
 		private static extern int GetCaretPos(ref Point lpPoint);
 
 
-		public QueryF()
+		public SQLF()
 		{
 			InitializeComponent();
 

@@ -45,6 +45,7 @@ namespace SQLAdministration
                 
                 fServers = FileUtils.LoadServers(false);
                 int iserv = 1;
+                if (fServers != null)
                 foreach (ServerItem iServer in fServers)
                 {
                     fMsg.Progress = Convert.ToInt32(((iserv * 1.00) / (fServers.Count * 1.00)) * 100.00);
