@@ -44,8 +44,8 @@ namespace SQLAdministration
                 Program.NotiFyServer.Notify(MessageType.mtStatusMessage, fMsg);
                 
                 fServers = FileUtils.LoadServers(false);
+                if (fServers == null) return;
                 int iserv = 1;
-                if (fServers != null)
                 foreach (ServerItem iServer in fServers)
                 {
                     fMsg.Progress = Convert.ToInt32(((iserv * 1.00) / (fServers.Count * 1.00)) * 100.00);
