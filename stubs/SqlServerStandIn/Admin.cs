@@ -130,6 +130,7 @@ public partial class Batch
                 }
             case RestoreStatement rs: Restore(rs); return true;
             case DbccStatement dbcc: Dbcc(dbcc); return true;
+            case CheckpointStatement: return true;
         }
         return false;
     }

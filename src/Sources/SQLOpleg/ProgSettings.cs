@@ -383,7 +383,7 @@ namespace SQLAdministration
 		}
 		public static string GetRemoveLogSQL(string aDatabase)
 		{
-			string lResult = "declare @logname Varchar(255)  declare @dataname Varchar(255)  declare @cmd as VarChar(3000)  select @logname= filename from ¤1..sysfiles (NOLOCK)  where groupid = 0 select @logname = rTRIM(@logname)  select @dataname= filename from ¤1..sysfiles (NOLOCK)   where groupid = 1 select @dataname = rTRIM(@dataname)  set @cmd = 'EXEC sp_detach_db ''¤1'', ''true''   EXEC xp_cmdshell 'MOVE /Y \"'+@logname+'\" \"'+@logname+'_\"''  EXEC sp_attach_single_file_db @dbname = ''¤1'', @physname = ''+@dataname+''  exec(@cmd)   ";
+			string lResult = "declare @logname Varchar(255)  declare @dataname Varchar(255)  declare @cmd as VarChar(3000)  select @logname= filename from ¤1..sysfiles (NOLOCK)  where groupid = 0 select @logname = rTRIM(@logname)  select @dataname= filename from ¤1..sysfiles (NOLOCK)   where groupid = 1 select @dataname = rTRIM(@dataname)  set @cmd = 'EXEC sp_detach_db ''¤1'', ''true''   EXEC xp_cmdshell ''MOVE /Y \"'+@logname+'\" \"'+@logname+'_\"''  EXEC sp_attach_single_file_db @dbname = ''¤1'', @physname = '''+@dataname+''''  exec(@cmd)   ";
 						
 			XmlDocument lxmlDoc = new XmlDocument();
 			lxmlDoc.Load(fSettingsFile);

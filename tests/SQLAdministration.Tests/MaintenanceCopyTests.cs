@@ -1,0 +1,122 @@
+using System.Data.SqlClient;
+using System.Diagnostics;
+using System.IO;
+using SQLAdministration;
+using SQLHelper;
+using Xunit;
+
+namespace SQLAdministration.Tests
+{
+    // Database maintenance (DBCleanup's calls of DatabaseHelper) and Database copy (DatabaseCopyF.CopyDatabase).
+    [Collection("standin")]
+    public class MaintenanceCopyTests
+    {
+        StandIn fStandIn;
+
+        public MaintenanceCopyTests(StandIn aStandIn)
+        {
+            fStandIn = aStandIn;
+        }
+
+        private void Exec(string aServer, string aDatabase, string aSQL)
+        {
+            using (SqlConnection lConn = DatabaseHelper.CreateConnection(aServer, StandIn.User, StandIn.Password, aDatabase))
+                DatabaseHelper.CreateCommand(lConn, aSQL).ExecuteNonQuery();
+        }
+
+        private int Rows(string aServer, string aDatabase)
+        {
+            using (SqlConnection lConn = DatabaseHelper.CreateConnection(aServer, StandIn.User, StandIn.Password, aDatabase))
+                return (int)DatabaseHelper.CreateCommand(lConn, "select count(*) from t").ExecuteScalar();
+        }
+
+        // - A database in C:\MSSQL with a 10 MB data file, a 1 MB log and a table t of 2^aDoublings rows
+        private void CreateDatabase(string aName, int aDoublings)
+        {
+            Exec(fStandIn.Server, "master", "CREATE DATABASE " + aName + " ON (NAME = " + aName + ", FILENAME = 'C:\\MSSQL\\" + aName
+                + ".mdf', SIZE = 10MB, FILEGROWTH = 1MB) LOG ON (NAME = " + aName + "_log, FILENAME = 'C:\\MSSQL\\" + aName
+                + "_log.ldf', SIZE = 1MB, FILEGROWTH = 10%)");
+            Exec(fStandIn.Server, aName, "create table t (id int identity, v varchar(50))");
+            Exec(fStandIn.Server, aName, "insert into t (v) values ('row')");
+            for (int i = 0; i < aDoublings; i++)
+                Exec(fStandIn.Server, aName, "insert into t (v) select v from t");
+        }
+
+        [Fact]
+        public void ShrinkTruncateAndRemoveLogChangeTheDatabaseFiles()
+        {
+            string s = fStandIn.Server, u = StandIn.User, p = StandIn.Password;
+            CreateDatabase("mct_maint", 12);
+            Assert.True(DatabaseHelper.GetDBSize(s, u, p, "mct_maint", true) > 1);
+
+            Assert.Equal(1, DatabaseHelper.TruncateLog(s, u, p, "mct_maint"));
+            Assert.Equal(1, DatabaseHelper.GetDBSize(s, u, p, "mct_maint", true));
+
+            Assert.Equal(10, DatabaseHelper.GetDBSize(s, u, p, "mct_maint", false));
+            Assert.Equal(1, DatabaseHelper.ShrinkDatabase(s, u, p, "mct_maint"));
+            Assert.Equal(1, DatabaseHelper.GetDBSize(s, u, p, "mct_maint", false));
+
+            SqlConnection.ClearAllPools();
+            Assert.Equal(0, DatabaseHelper.RemoveLogFile(s, u, p, "mct_maint"));
+            Assert.True(File.Exists(fStandIn.Local(@"C:\MSSQL\mct_maint_log.ldf_")));
+            Assert.True(File.Exists(fStandIn.Local(@"C:\MSSQL\mct_maint_log.ldf")));
+            Assert.Equal(4096, Rows(s, "mct_maint"));
+        }
+
+        [Fact]
+        public void ReindexAndTheUserSQLsRunAndAnEditedUserSQLIsSaved()
+        {
+            string s = fStandIn.Server, u = StandIn.User, p = StandIn.Password;
+            CreateDatabase("mct_sql", 4);
+            ProgSettings.CheckUserFile();
+            ProgSettings.LastError = "";
+            foreach (string lTable in DatabaseHelper.GetTables(s, u, p, "mct_sql"))
+                DatabaseHelper.GetReIndexTable(s, u, p, "mct_sql", lTable);
+            Assert.Equal(0, DatabaseHelper.GetDatabaseSQL(s, u, p, "mct_sql", 1));
+            Assert.Equal(0, DatabaseHelper.GetDatabaseSQL(s, u, p, "mct_sql", 2));
+            Assert.Equal("", ProgSettings.LastError);
+
+            string lName = ProgSettings.GetDatabaseSQLFunctionName(2), lSQL = ProgSettings.GetDatabaseSQL(2);
+            try
+            {
+                ProgSettings.SaveUserSQL(2, "Remove rows", "delete from t where id > 10");
+                Assert.Equal("Remove rows", ProgSettings.GetDatabaseSQLFunctionName(2));
+                Assert.Equal(6, DatabaseHelper.GetDatabaseSQL(s, u, p, "mct_sql", 2));
+                Assert.Equal(10, Rows(s, "mct_sql"));
+            }
+            finally
+            {
+                ProgSettings.SaveUserSQL(2, lName, lSQL);
+            }
+        }
+
+        [Fact]
+        public void ACopyOnTheSameServerAndOnASecondServerHoldsTheRows()
+        {
+            ServerItem lServer = new ServerItem(fStandIn.Server, StandIn.User, StandIn.Password);
+            CreateDatabase("mct_src", 5);
+            Exec(fStandIn.Server, "mct_src", "update t set v = 'row ' + convert(varchar(10), id)");
+            DatabaseCopyF lForm = new DatabaseCopyF();
+
+            lForm.CopyDatabase(lServer, "mct_src", lServer, "mct_copy");
+            Assert.Equal(32, Rows(fStandIn.Server, "mct_copy"));
+            Assert.False(File.Exists(fStandIn.Local(@"C:\MSSQL\mct_copy.bak")));
+
+            int lPort = StandIn.FreePort();
+            Process lSecond = StandIn.Start(lPort, fStandIn.Root);
+            try
+            {
+                ServerItem lOther = new ServerItem("127.0.0.1," + lPort, StandIn.User, StandIn.Password);
+                lForm.CopyDatabase(lServer, "mct_src", lOther, "mct_copy2");
+                Assert.Equal(32, Rows(lOther.Server, "mct_copy2"));
+                using (SqlConnection lConn = DatabaseHelper.CreateConnection(lOther.Server, StandIn.User, StandIn.Password, "mct_copy2"))
+                    Assert.Equal("row 17", DatabaseHelper.CreateCommand(lConn, "select v from t where id = 17").ExecuteScalar());
+                Assert.DoesNotContain("mct_copy2", DatabaseHelper.Databases(fStandIn.Server, StandIn.User, StandIn.Password));
+            }
+            finally
+            {
+                lSecond.Kill();
+            }
+        }
+    }
+}
