@@ -723,6 +723,7 @@ namespace SQLAdministration
          this.InfoGV.Size = new System.Drawing.Size(528, 226);
          this.InfoGV.TabIndex = 0;
          this.InfoGV.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.InfoGV_CellEnter);
+         this.InfoGV.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.InfoGV_CellEnter);
          // 
          // infotimer
          // 
@@ -752,6 +753,7 @@ namespace SQLAdministration
          // filtertb
          // 
          this.filtertb.Name = "filtertb";
+         this.filtertb.TextBox.MinimumSize = new System.Drawing.Size(100, 0); // Mono lays a ToolStripTextBox out 0 wide
          this.filtertb.Size = new System.Drawing.Size(100, 25);
          this.filtertb.KeyDown += new System.Windows.Forms.KeyEventHandler(this.filtertb_KeyDown);
          // 

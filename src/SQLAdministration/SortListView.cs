@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace SQLAdministration
 {
-    // A list view that sorts on the clicked column (ListViewColumnSorter, Tag codes of the columns).
+    // A list view that sorts on the clicked column (ListViewColumnSorter, Tag codes of the columns); unsorted, it keeps the order items are added in.
     public class SortListView : ListView
     {
         private ListViewColumnSorter fSorter = new ListViewColumnSorter();
@@ -12,7 +12,6 @@ namespace SQLAdministration
         {
             if (container != null)
                 container.Add(this);
-            ListViewItemSorter = fSorter;
         }
 
         protected override void OnColumnClick(ColumnClickEventArgs e)
@@ -24,6 +23,7 @@ namespace SQLAdministration
                 fSorter.SortColumn = e.Column;
                 fSorter.Order = SortOrder.Ascending;
             }
+            ListViewItemSorter = fSorter;
             Sort();
             base.OnColumnClick(e);
         }

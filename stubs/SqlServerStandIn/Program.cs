@@ -134,7 +134,10 @@ public class Session
     /// <summary>A harmless unfinished packet: lets Mono's managed SNI, which sends attention only between reads, cancel a long wait.</summary>
     public void Heartbeat() { try { tds.SendBeat(); } catch { } }
 
-    public void Kill() { try { sock.Shutdown(SocketShutdown.Both); } catch { } sock.Close(); }
+    /// <summary>KILL: the session leaves the process list at once; like a real server's killed connection, the client
+    /// learns it with its next request, which gets no answer but the closed connection.</summary>
+    public bool Killed;
+    public void Kill() { Killed = true; cts?.Cancel(); lock (Server.Sessions) Server.Sessions.Remove(this); }
 
     public void Run()
     {
@@ -143,6 +146,7 @@ public class Session
             while (true)
             {
                 var (type, data, reset) = tds.Read();
+                if (Killed) break;
                 if (Environment.GetEnvironmentVariable("STANDIN_TRACE") != null) Console.Error.WriteLine($"{DateTime.Now:HH:mm:ss.fff} spid {Spid} got type {type} len {data.Length}");
                 if (type == 0x12) { var w = new TdsWriter(); w.Bytes(TdsStream.PreloginReply()); tds.Send(w); }
                 else if (type == 0x10) { if (!Login(new Login7(data))) break; }

@@ -34,6 +34,7 @@ namespace SQLAdministration
             this.tableToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.sQLToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripSeparator();
+            this.kopierToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.copyToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.copyFullResultsetCommaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.dbListCTLSplit = new System.Windows.Forms.Splitter();
@@ -171,6 +172,7 @@ namespace SQLAdministration
             this.tableToolStripMenuItem,
             this.sQLToolStripMenuItem,
             this.toolStripMenuItem1,
+            this.kopierToolStripMenuItem,
             this.copyToolStripMenuItem1,
             this.copyFullResultsetCommaToolStripMenuItem});
             this.contextMenuStrip1.Name = "contextMenuStrip1";
@@ -197,6 +199,14 @@ namespace SQLAdministration
             // 
             this.toolStripMenuItem1.Name = "toolStripMenuItem1";
             this.toolStripMenuItem1.Size = new System.Drawing.Size(284, 6);
+            // 
+            // kopierToolStripMenuItem
+            // 
+            this.kopierToolStripMenuItem.Name = "kopierToolStripMenuItem";
+            this.kopierToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.C)));
+            this.kopierToolStripMenuItem.Size = new System.Drawing.Size(287, 22);
+            this.kopierToolStripMenuItem.Text = "Copy";
+            this.kopierToolStripMenuItem.Click += new System.EventHandler(this.kopierToolStripMenuItem_Click);
             // 
             // copyToolStripMenuItem1
             // 
@@ -317,6 +327,7 @@ namespace SQLAdministration
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
         private System.Windows.Forms.ToolStripMenuItem tableToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem sQLToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem kopierToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem copyToolStripMenuItem1;
         private System.Windows.Forms.ToolStripMenuItem copyFullResultsetCommaToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripMenuItem1;

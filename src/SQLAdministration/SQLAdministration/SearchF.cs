@@ -401,7 +401,7 @@ namespace SQLAdministration
                     ArrayList lItems = new ArrayList();
                     lItems.AddRange(this.fItems);
                     int index = lItems.IndexOf(this.TypeCB.Text);
-                    if (index == 0 || index == 1){
+                    if (index == 0 || index == 1 || index == 2){
                         lTables.Table = lItem.SubItems[2].Text;
                     }
                     lTables.Show();
@@ -453,7 +453,7 @@ namespace SQLAdministration
 
         private void copyToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            if (this.ResultLV.SelectedItems.Count > 0)
+            if (this.ResultLV.Items.Count > 0)
             {
                 string lKopi = "";
                 ColumnHeader lColumn;
@@ -463,7 +463,7 @@ namespace SQLAdministration
                     lKopi = lKopi + lColumn.Text + ",";
                 }
                 lKopi += "\r\n"; 
-                foreach (ListViewItem lItem in this.ResultLV.SelectedItems)
+                foreach (ListViewItem lItem in this.ResultLV.Items)
                 {
                     foreach (var lItems in this.ResultLV.Columns)
                     {
@@ -479,7 +479,7 @@ namespace SQLAdministration
 
         private void copyFullResultsetCommaToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (this.ResultLV.SelectedItems.Count > 0)
+            if (this.ResultLV.Items.Count > 0)
             {
                 string lKopi = "";
                 ColumnHeader lColumn;
@@ -489,7 +489,7 @@ namespace SQLAdministration
                     lKopi = lKopi + lColumn.Text + "\t";
                 }
                 lKopi += "\r\n"; 
-                foreach (ListViewItem lItem in this.ResultLV.SelectedItems)
+                foreach (ListViewItem lItem in this.ResultLV.Items)
                 {
                     foreach (var lItems in this.ResultLV.Columns)
                     {
