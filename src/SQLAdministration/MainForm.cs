@@ -501,6 +501,7 @@ namespace SQLAdministration
                     MessageInfoClass lInfo = null;
                     try
                     {
+                        SqlConnection.ClearAllPools(); // - only other users' connections count as in use
                         if (SQLHelper.DatabaseHelper.GetDBUserCount(lInstance.Server, lInstance.Username, lInstance.Password, serverTV.SelectedNode.Text) > 0)
                         {
                             if (lInfo == null)

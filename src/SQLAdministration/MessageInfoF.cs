@@ -17,7 +17,7 @@ namespace SQLAdministration
             {
                 MessageLV.Items.Clear();
                 foreach (MessageInfoClass.MessageInfo c in value.Messages)
-                    MessageLV.Items.Add(new ListViewItem(new string[] { c.Kind, c.Text }));
+                    MessageLV.Items.Add(new ListViewItem(new string[] { c.Kind, c.Text.Replace("\r", "").Replace('\n', ' ') }));
             }
         }
     }

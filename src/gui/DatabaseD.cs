@@ -542,7 +542,7 @@ namespace SQLAdministration
 
         private void DatabaseD_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (DoValidate)
+            if (DoValidate || DialogResult == DialogResult.OK) // - Mono closes before the OK button's Click
             {
                 e.Cancel = !ValidateData();
                 if (e.Cancel)

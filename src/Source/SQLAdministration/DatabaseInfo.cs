@@ -49,12 +49,12 @@ namespace SQLAdministration
 					SQL = SQL.Replace("¤2",_dataname);
 					SQL = SQL.Replace("¤3",_datafilename);
 					SQL = SQL.Replace("¤A",_datasize);
-					SQL = SQL.Replace("¤4",_datamaxsize);
+					SQL = SQL.Replace("¤4",_datamaxsize.Equals("-1") ? "UNLIMITED" : _datamaxsize);
 					SQL = SQL.Replace("¤5",_datafilegrowth);
 					SQL = SQL.Replace("¤6",_logname);
 					SQL = SQL.Replace("¤7",_logfilename);
 					SQL = SQL.Replace("¤B",_logsize);
-					SQL = SQL.Replace("¤8",_logmaxsize);
+					SQL = SQL.Replace("¤8",_logmaxsize.Equals("-1") ? "UNLIMITED" : _logmaxsize);
 					SQL = SQL.Replace("¤9",_logfilegrowth);
 
 					SqlCommand myCommand = DatabaseHelper.CreateCommand(myConnection,SQL);
@@ -135,7 +135,7 @@ namespace SQLAdministration
 			if(ainc)
 				return (Convert.ToInt32(ainp)*128).ToString();
 			else
-				return (Convert.ToInt32(ainp)/128).ToString();
+				return Convert.ToInt32(ainp) < 0 ? ainp : (Convert.ToInt32(ainp)/128).ToString();
 		}
 
 

@@ -89,6 +89,7 @@ namespace SQLAdministration
                 iSQL = iSQL.Replace ("¤6", _databasestructure.Logfilename);
                 iThread.Timeout = 0;
                 iThread.Onlyexecute = true;
+                SqlConnection.ClearAllPools(); // - RESTORE needs the database without our pooled connections
                 iThread.DoWork(iSQL, ProgSettings.GetConnectionString(_server.Server, "master", _server.Username, _server.Password));
                 return true;
             }
