@@ -1,7 +1,7 @@
 #!/bin/bash
 # Starts SQL administration under Mono in a real window, with the stand-ins it needs from stubs/:
 # the SQL Server stand-in on 127.0.0.1:14330 (login sa / StandIn1, drives under ./standin-data)
-# and the SQL formatter stand-in service on 127.0.0.1:8089. Without a display it starts Xvfb on :99 (with twm if installed).
+# and the SQL formatter stand-in service on 127.0.0.1:8089. Without a display it starts Xvfb on :99.
 # Usage: bash start.sh [program parameters, e.g. /SQL /S:127.0.0.1,14330 /D:master]
 cd "$(dirname "$0")"
 dotnet build SQLAdministration.slnx -nologo -v q || exit 1
@@ -21,8 +21,6 @@ if [ -z "$DISPLAY" ]; then
     pids="$pids $!"
     export DISPLAY=:99
     sleep 1
-    # - a window manager, where one is installed (e.g. Debian's twm), gives the windows their frames and activation
-    if command -v twm >/dev/null; then twm >/dev/null 2>&1 & pids="$pids $!"; fi
 fi
 sleep 3
 cd out && MONO_IOMAP=all mono SQLAdministration.exe "$@"
