@@ -10,7 +10,7 @@ done
 cd out/tests
 export MONO_IOMAP=all
 if [ -z "$DISPLAY" ]; then
-    xvfb-run -a -s "-screen 0 1280x900x24" mono xunit.console.exe SQLAdministration.Tests.dll -parallel none
+    xvfb-run -a -s "-screen 0 1280x900x24" mono xunit.console.exe SQLAdministration.Tests.dll -parallel none -noshadow
 else
-    mono xunit.console.exe SQLAdministration.Tests.dll -parallel none
+    mono xunit.console.exe SQLAdministration.Tests.dll -parallel none -noshadow
 fi

@@ -6,7 +6,8 @@ namespace SQLHelper
 {
     // Runs one SQL batch on a worker thread. DoWork returns at once; OnDone is raised once,
     // on the thread that called DoWork when it has a message loop, with result 1 and an open
-    // reader, or with a null reader and Error set when the batch failed.
+    // reader, or with a null reader and Error set when the batch failed (also after the reader, when
+    // the handler met the server's error on a later statement while reading it).
     public class QueryThread
     {
         public delegate void OnDoneEvent(int result, SqlDataReader SQLReader, QueryThread aQueryThread, string aSQL);
@@ -104,7 +105,18 @@ namespace SQLHelper
                     Raise(delegate()
                     {
                         if (OnDone != null)
-                            OnDone(1, lReader, this, aSQL);
+                        {
+                            try
+                            {
+                                OnDone(1, lReader, this, aSQL);
+                            }
+                            catch (SqlException e)
+                            {
+                                // - the server's error on a later statement of the batch, met while the handler read the reader
+                                fError = e;
+                                OnDone(1, null, this, aSQL);
+                            }
+                        }
                     });
                     if (lReader != null)
                         lReader.Close();

@@ -26,9 +26,12 @@ namespace SQLAdministration
             fRedo.Clear();
         }
 
-        // - Undo: the state before the current one; the current one when there is nothing to undo
+        // - Undo: the last state that differs from the current one (SQL beatify pushes the state it made);
+        //   the current one when there is nothing to undo
         public Undo Pop(string aCurrentText, int aCurrentSelStart)
         {
+            while (fUndo.Count > 0 && fUndo.Peek().UndoStr == aCurrentText)
+                fUndo.Pop();
             if (fUndo.Count == 0)
                 return new Undo(aCurrentText, aCurrentSelStart);
             fRedo.Push(new Undo(aCurrentText, aCurrentSelStart));

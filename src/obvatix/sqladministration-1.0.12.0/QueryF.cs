@@ -97,6 +97,20 @@ namespace SQLAdministration
 
 		}
 
+		// Mono gives the shortcuts of a context menu built in InitializeComponent to none of its items: this window's items take them
+		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+		{
+			foreach (ToolStripItem c in SQLPM.Items)
+			{
+				if (c is ToolStripMenuItem && c.Enabled && ((ToolStripMenuItem)c).ShortcutKeys == keyData)
+				{
+					c.PerformClick();
+					return true;
+				}
+			}
+			return base.ProcessCmdKey(ref msg, keyData);
+		}
+
 		protected override void Dispose( bool disposing )
 		{
 			if( disposing && components != null )
@@ -321,6 +335,7 @@ namespace SQLAdministration
 																				   this.replaceNextToolStripMenuItem,
 																				   this.mangeUserreplaceToolStripMenuItem,
 																				   this.unikReplace1ToolStripMenuItem,
+																				   this.userReplace2ToolStripMenuItem,
 																				   this.userReplace3ToolStripMenuItem,
 																				   this.userReplace4ToolStripMenuItem,
 																				   this.userReplace5ToolStripMenuItem,
@@ -454,8 +469,6 @@ namespace SQLAdministration
 			// 
 			// unikReplace1ToolStripMenuItem
 			// 
-			this.unikReplace1ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-																												   this.userReplace2ToolStripMenuItem});
 			this.unikReplace1ToolStripMenuItem.Name = "unikReplace1ToolStripMenuItem";
 			this.unikReplace1ToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.D1)));
 			this.unikReplace1ToolStripMenuItem.Size = new System.Drawing.Size(222, 22);
@@ -472,6 +485,7 @@ namespace SQLAdministration
 			this.userReplace2ToolStripMenuItem.Tag = "FIXED";
 			this.userReplace2ToolStripMenuItem.Text = "User replace 2";
 			this.userReplace2ToolStripMenuItem.Visible = false;
+			this.userReplace2ToolStripMenuItem.Click += new System.EventHandler(this.userReplace2ToolStripMenuItem_Click);
 			// 
 			// userReplace3ToolStripMenuItem
 			// 
@@ -1127,7 +1141,7 @@ namespace SQLAdministration
 					asqlr.dbPassword = _dbPassword;
 					asqlr.OnRecordChanged += new SQLDBResult.OnRecordChangedEvent(aresult_OnRecordChanged);
 					asqlr.sql = fSQL;
-					asqlr.ExecuteWithReader(reader,vStart,dt);
+					asqlr.ExecuteWithReader(reader,dt,vStart);
 					Splitter splitter1 = new Splitter();
 					splitter1.Tag=aQueryThread.Database+"|"+(vResultNo*2+1).ToString();
 					if (ShowInfoChk.Checked) asqlr.Height = 250; else asqlr.Height = 150; 
@@ -1157,7 +1171,7 @@ namespace SQLAdministration
 					asqlr.dbPassword = _dbPassword;
 					asqlr.OnRecordChanged += new SQLDBResult.OnRecordChangedEvent(aresult_OnRecordChanged);
 					asqlr.sql = fSQL;
-					asqlr.ExecuteWithReader(reader,vStart,dt);				
+					asqlr.ExecuteWithReader(reader,dt,vStart);				
 					Splitter splitter1 = new Splitter();
 					splitter1.Tag=aQueryThread.Database+"|"+(vResultNo*2+1).ToString();
 					if (ShowInfoChk.Checked) asqlr.Height = 250; else asqlr.Height = 150; 
@@ -1188,7 +1202,7 @@ namespace SQLAdministration
 			{
 				vIntError = aQueryThread.Error;
 				SQLDBResult asqlr = new SQLDBResult();
-				asqlr.Tag = vResultNo*2;
+				asqlr.Tag = aQueryThread.Database+"|"+(vResultNo*2).ToString();
 				vResultNo++;
 				asqlr.server   = aQueryThread.Server;
 				asqlr.database = aQueryThread.Database;
@@ -1197,7 +1211,7 @@ namespace SQLAdministration
 				asqlr.OnRecordChanged += new SQLDBResult.OnRecordChangedEvent(aresult_OnRecordChanged);
 				asqlr.sql = fSQL;
 				Splitter splitter1 = new Splitter();
-				splitter1.Tag = vResultNo*2+1;
+				splitter1.Tag = aQueryThread.Database+"|"+(vResultNo*2+1).ToString();
 				if (ShowInfoChk.Checked) asqlr.Height = 250; else asqlr.Height = 150; 
 				vResultlist.Add(asqlr);
 				vResultlist.Add(splitter1);
@@ -1690,6 +1704,7 @@ namespace SQLAdministration
 				}
 				RichSQLTB.Visible = usertf;
 				SQLTB1.Visible = !usertf;
+				if (!usertf) SQLTB1.Lines = RichSQLTB.Lines;
 				if (_server.Length>0) dbListCTL.server = _server;
 				if (_database.Length>0) dbListCTL.Database = _database;
 				RTFWrap.bind(RichSQLTB);
@@ -1774,7 +1789,7 @@ namespace SQLAdministration
 				{
 					paintLocked = false;
 				}
-				fCurFileName=openFileDialog.FileName;
+				fCurFileName=afilename;
 				this.Text = "SQL ("+fCurFileName+")";
 			}
 
@@ -1941,6 +1956,9 @@ namespace SQLAdministration
 		private void searchToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
 			ff.ReplaceMode = false;
+			ff.OnSearch -=new FindF.OnSearchEvent(ff_OnSearch);
+			ff.OnReplace -=new FindF.OnReplaceEvent(ff_OnReplace);
+			ff.OnReplaceAll -=new FindF.OnReplaceAllEvent(ff_OnReplaceAll);
 			ff.OnSearch +=new FindF.OnSearchEvent(ff_OnSearch);
 			ff.OnReplace +=new FindF.OnReplaceEvent(ff_OnReplace);
 			ff.OnReplaceAll +=new FindF.OnReplaceAllEvent(ff_OnReplaceAll);
@@ -1951,6 +1969,9 @@ namespace SQLAdministration
 		private void replaceToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
 			ff.ReplaceMode = true;
+			ff.OnSearch -=new FindF.OnSearchEvent(ff_OnSearch);
+			ff.OnReplaceAll -=new FindF.OnReplaceAllEvent(ff_OnReplaceAll);
+			ff.OnReplace -=new FindF.OnReplaceEvent(ff_OnReplace);
 			ff.OnSearch +=new FindF.OnSearchEvent(ff_OnSearch);
 			ff.OnReplaceAll +=new FindF.OnReplaceAllEvent(ff_OnReplaceAll);
 			ff.OnReplace +=new FindF.OnReplaceEvent(ff_OnReplace);

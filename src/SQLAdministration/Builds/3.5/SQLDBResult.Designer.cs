@@ -79,7 +79,7 @@ namespace SQLAdministration
             this.DataGV.Location = new System.Drawing.Point(3, 16);
             this.DataGV.Name = "DataGV";
             this.DataGV.ReadOnly = true;
-            this.DataGV.RowTemplate.Height = 15;
+            this.DataGV.RowTemplate.Height = 18;
             this.DataGV.Size = new System.Drawing.Size(398, 149);
             this.DataGV.TabIndex = 2;
             this.DataGV.SortCompare += new System.Windows.Forms.DataGridViewSortCompareEventHandler(this.DataGV_SortCompare_1);

@@ -273,19 +273,19 @@ namespace SQLAdministration
                     lvi.SubItems.Add(v.ToString()); ;
 
                     lvi = InfoLV.Items.Add("Open time");
-                    lvi.SubItems.Add((vFetchStart - vStart).Milliseconds.ToString());
+                    lvi.SubItems.Add((vFetchStart - vStart).TotalMilliseconds.ToString("0"));
 
                     lvi = InfoLV.Items.Add("Fetch time");
-                    lvi.SubItems.Add((vFetchEnd - vOpen).Milliseconds.ToString());
+                    lvi.SubItems.Add((vFetchEnd - vOpen).TotalMilliseconds.ToString("0"));
 
                     lvi = InfoLV.Items.Add("Total time");
-                    lvi.SubItems.Add((vFetchEnd - vStart).Milliseconds.ToString());
+                    lvi.SubItems.Add((vFetchEnd - vStart).TotalMilliseconds.ToString("0"));
 
                     lvi = InfoLV.Items.Add("Columncount");
                     lvi.SubItems.Add(DataGV.Columns.Count.ToString());
                     
 
-                    InfoGB.Text = "Info (Rows: " +  v.ToString()+ ", Open: " + (vFetchStart - vStart).Milliseconds.ToString() + ", Total:" + (vFetchEnd - vStart).Milliseconds.ToString() + ")";
+                    InfoGB.Text = "Info (Rows: " +  v.ToString()+ ", Open: " + (vFetchStart - vStart).TotalMilliseconds.ToString("0") + ", Total:" + (vFetchEnd - vStart).TotalMilliseconds.ToString("0") + ")";
                 }
 
                 if (_showInfo)
@@ -357,11 +357,11 @@ namespace SQLAdministration
             {
                if (DataGV.SelectedRows.Count == 1)
                {
-                   if (OnRecordChanged != null) OnRecordChanged(DataGV.Rows[DataGV.SelectedCells[0].RowIndex].Cells[0].Value.ToString(), -1);
+                   if (OnRecordChanged != null) OnRecordChanged(DataGV.Rows[e.RowIndex].Cells[0].Value.ToString(), -1);
                 }
                else
                {
-                   if (OnRecordChanged!=null) OnRecordChanged(DataGV.Rows[DataGV.SelectedCells[0].RowIndex].Cells[0].Value.ToString(), DataGV.SelectedCells[0].ColumnIndex);
+                   if (OnRecordChanged!=null) OnRecordChanged(DataGV.Rows[e.RowIndex].Cells[0].Value.ToString(), e.ColumnIndex);
                 }
             }
         }
