@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using System.Data.SqlClient;
 
 namespace SQLAdministration
 {
@@ -119,25 +118,9 @@ namespace SQLAdministration
          DBCB.Items.Clear();
          if (FileUtils.PingServer(ServerCB.Text))
          {
-            System.Data.SqlClient.SqlConnection cn = new SqlConnection();
-            cn.ConnectionString = ProgSettings.GetConnectionString(ServerCB.Text, "master", vuser, vpw);
-            cn.Open();
-            try
-            {
-               System.Data.SqlClient.SqlCommand cmd = new SqlCommand();
-               cmd.Connection = cn;
-               cmd.CommandText = ProgSettings.GetDatabaseFileInfoSQL();
-               System.Data.SqlClient.SqlDataReader rdr = cmd.ExecuteReader();
-               while (rdr.Read())
-               {
-                  string s = rdr.GetValue(0).ToString();
-                  DBCB.Items.Add(s);
-               }
-            }
-            finally
-            {
-               cn.Close();
-            }
+            string[] lDatabases = SQLHelper.DatabaseHelper.Databases(ServerCB.Text, vuser, vpw);
+            if (lDatabases != null)
+               DBCB.Items.AddRange(lDatabases);
             Refreshbtn.Enabled = true;
          }
          else

@@ -91,25 +91,9 @@ namespace SQLAdministration
          if (FileUtils.PingServer(ServerCB.Text))
          {
             DBCB.Items.Add("(All)");
-            System.Data.SqlClient.SqlConnection cn = new SqlConnection();
-            cn.ConnectionString = ProgSettings.GetConnectionString(ServerCB.Text, "master", vuser, vpw);
-            cn.Open();
-            try
-            {
-               System.Data.SqlClient.SqlCommand cmd = new SqlCommand();
-               cmd.Connection = cn;
-               cmd.CommandText = ProgSettings.GetDatabaseFileInfoSQL();
-               System.Data.SqlClient.SqlDataReader rdr = cmd.ExecuteReader();
-               while (rdr.Read())
-               {
-                  string s = rdr.GetValue(0).ToString();
-                  DBCB.Items.Add(s);
-               }
-            }
-            finally
-            {
-               cn.Close();
-            }
+            string[] lDatabases = SQLHelper.DatabaseHelper.Databases(ServerCB.Text, vuser, vpw);
+            if (lDatabases != null)
+               DBCB.Items.AddRange(lDatabases);
             Refreshbtn.Enabled = true;
          }
          else
