@@ -480,7 +480,7 @@ namespace SQLAdministration
       {
          if (InfoGV.SelectedCells.Count > 0)
             desctb.Text = SQLHelper.DatabaseHelper.GetSyscomments(ServerCB.Text, vuser, vpw,
-              DBCB.Text, InfoGV.Rows[InfoGV.SelectedCells[0].RowIndex].Cells[1].Value.ToString());
+              DBCB.Text, InfoGV.Rows[e.RowIndex].Cells[1].Value.ToString());
       }
       private void ShowInfo()
       {
@@ -723,7 +723,6 @@ namespace SQLAdministration
          this.InfoGV.Size = new System.Drawing.Size(528, 226);
          this.InfoGV.TabIndex = 0;
          this.InfoGV.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.InfoGV_CellEnter);
-         this.InfoGV.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.InfoGV_CellEnter);
          // 
          // infotimer
          // 

@@ -138,6 +138,7 @@ namespace SQLAdministration
          try
          {
             this.TablesLV.Items.Clear();
+            this.FieldsLV.Items.Clear();
             if (this.ServerCB.Text.Length > 0 && this.DBCB.Text.Length > 0)
             {
                string[] lTables = SQLHelper.DatabaseHelper.GetTables(ServerCB.Text, vuser, vpw, DBCB.Text);

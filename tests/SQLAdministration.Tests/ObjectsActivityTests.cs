@@ -1,6 +1,9 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data.SqlClient;
+using System.Reflection;
+using System.Windows.Forms;
 using SQLAdministration;
 using SQLHelper;
 using Xunit;
@@ -9,11 +12,13 @@ namespace SQLAdministration.Tests
 {
     // Tables, Programmability, Search and User activity: what their windows read through DatabaseHelper and ProgSettings.
     [Collection("standin")]
-    public class ObjectsActivityTests
+    public class ObjectsActivityTests : IDisposable
     {
         const string Db = "ObjActDb";
         static bool fCreated = false;
         StandIn fStandIn;
+        DatabaseList fServerList = Program.FullServerList;
+        Form fMain;
 
         public ObjectsActivityTests(StandIn aStandIn)
         {
@@ -26,6 +31,9 @@ namespace SQLAdministration.Tests
                 Run(Db, "CREATE VIEW CustomerView AS SELECT CustomerId, CustomerName FROM Customer");
                 Run(Db, "CREATE TRIGGER OrdersIns ON Orders FOR INSERT AS UPDATE Customer SET CustomerName = 'auditmarker' WHERE CustomerId = 0");
                 Run(Db, "INSERT INTO Customer (CustomerId, CustomerName) VALUES (1, 'Ann')");
+                Run(Db, "INSERT INTO Orders (OrderId, OrderCustomer) VALUES (7, 1) INSERT INTO Orders (OrderId, OrderCustomer) VALUES (8, 1)");
+                Run(Db, "CREATE PROCEDURE CustomerCount AS SELECT count(*) FROM Customer");
+                Run(Db, "CREATE PROCEDURE OrderCount AS SELECT count(*) FROM Orders");
                 fCreated = true;
             }
         }
@@ -50,50 +58,99 @@ namespace SQLAdministration.Tests
                 Run(lConn, aSQL);
         }
 
-        // - The processes UserActivityF lists: spid -> database, and the current SQL of one
-        private Dictionary<int, string> Processes(string aDatabase)
+        private static T Field<T>(object aObject, string aName)
         {
-            Dictionary<int, string> lResult = new Dictionary<int, string>();
-            using (SqlConnection lConn = DatabaseHelper.CreateConnection(fStandIn.Server, StandIn.User, StandIn.Password, "master"))
-            using (SqlDataReader lReader = DatabaseHelper.CreateCommand(lConn, ProgSettings.GetServerUserInformationSQL(aDatabase)).ExecuteReader())
-                while (lReader.Read())
-                    lResult[DatabaseHelper.FieldByName(lReader, "sPID").AsInteger()] = DatabaseHelper.FieldByName(lReader, "Databasename").AsString().Trim();
+            return (T)aObject.GetType().GetField(aName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(aObject);
+        }
+
+        // - A window on the stand-in (the only server of the list) and the database, in an MDI main window, as MainForm opens it
+        private T Open<T>(T aForm) where T : Form
+        {
+            Program.FullServerList = new DatabaseList();
+            typeof(DatabaseList).GetField("fServers", BindingFlags.NonPublic | BindingFlags.Instance)
+                .SetValue(Program.FullServerList, new List<ServerItem> { new ServerItem(fStandIn.Server, StandIn.User, StandIn.Password) });
+            fMain = new Form();
+            fMain.IsMdiContainer = true;
+            fMain.Show();
+            aForm.MdiParent = fMain;
+            aForm.GetType().GetProperty("Server").SetValue(aForm, fStandIn.Server);
+            aForm.GetType().GetProperty("Database").SetValue(aForm, Db);
+            aForm.Show();
+            return aForm;
+        }
+
+        public void Dispose()
+        {
+            if (fMain != null)
+                fMain.Dispose();
+            Program.FullServerList = fServerList;
+        }
+
+        private static string Texts(ListView aList)
+        {
+            string lResult = "";
+            foreach (ListViewItem r in aList.Items)
+                foreach (ListViewItem.ListViewSubItem c in r.SubItems)
+                    lResult += c.Text + (c == r.SubItems[r.SubItems.Count - 1] ? ";" : ",");
             return lResult;
         }
 
         [Fact]
-        public void TablesAndTheirColumns()
+        public void TablesShowFieldsTriggersAndDataOfEachTableInTurn()
         {
-            string[] lTables = DatabaseHelper.GetTables(fStandIn.Server, StandIn.User, StandIn.Password, Db);
-            Assert.Contains("Customer", lTables);
-            Assert.Contains("Orders", lTables);
-            Assert.DoesNotContain("CustomerView", lTables);
+            TablesF lForm = Open(new TablesF());
+            ListView lTables = Field<ListView>(lForm, "TablesLV");
+            ListView lFields = Field<ListView>(lForm, "FieldsLV");
+            ListView lData = Field<ListView>(Field<SQLResult>(lForm, "DataResult"), "ResultLV");
+            Assert.Equal("Customer;Orders;", Texts(lTables));
 
-            ArrayList lFields = DatabaseHelper.GetTableinfo(fStandIn.Server, StandIn.User, StandIn.Password, Db, "Customer");
-            Assert.Equal(2, lFields.Count);
-            FieldInformation lId = (FieldInformation)lFields[0];
-            FieldInformation lName = (FieldInformation)lFields[1];
-            Assert.Equal(new object[] { "Customer", "CustomerId", "int", "int", 4 }, new object[] { lId.TableName, lId.FieldName, lId.UserType, lId.BaseType, lId.Length });
-            Assert.Equal(new object[] { "CustomerName", "varchar", "varchar", 40 }, new object[] { lName.FieldName, lName.UserType, lName.BaseType, lName.Length });
+            lTables.Items[0].Selected = true;
+            Assert.Equal("CustomerId,int,int,4;CustomerName,varchar,varchar,40;", Texts(lFields));
+            Assert.Empty(Field<ListView>(lForm, "TriggersLV").Items);
+            TabControl lTabs = Field<TabControl>(lForm, "tabControl1");
+            lTabs.SelectedTab = Field<TabPage>(lForm, "Datatab");
+            Assert.Equal("1,1,Ann;", Texts(lData));
+
+            // - The second table shows only its own rows, again after Fields > Data, and its trigger with its text
+            lTables.Items[0].Selected = false;
+            lTables.Items[1].Selected = true;
+            Assert.Equal("1,7,1;2,8,1;", Texts(lData));
+            lTabs.SelectedIndex = 0;
+            lTabs.SelectedTab = Field<TabPage>(lForm, "Datatab");
+            Assert.Equal("1,7,1;2,8,1;", Texts(lData));
+            ListView lTriggers = Field<ListView>(lForm, "TriggersLV");
+            Assert.Equal("OrdersIns;", Texts(lTriggers));
+            lTabs.SelectedTab = Field<TabPage>(lForm, "Triggerstab");
+            lTriggers.Items[0].Selected = true;
+            Assert.Contains("auditmarker", Field<TextBox>(lForm, "triggertb").Text);
+
+            // - Refresh lists the tables again and no table's fields
+            Field<ToolStripButton>(lForm, "Refreshbtn").PerformClick();
+            Assert.Equal("Customer;Orders;", Texts(lTables));
+            Assert.Empty(lFields.Items);
         }
 
         [Fact]
-        public void TriggersWithTheirText()
+        public void ProgrammabilityShowsTheTextOfEachClickedObject()
         {
-            List<TriggerInfo> lTriggers = DatabaseHelper.GetTableTriggerinfo(fStandIn.Server, StandIn.User, StandIn.Password, Db, "Orders");
-            Assert.Single(lTriggers);
-            Assert.Equal("OrdersIns", lTriggers[0].Name);
-            Assert.Contains("auditmarker", lTriggers[0].Text);
-            Assert.Empty(DatabaseHelper.GetTableTriggerinfo(fStandIn.Server, StandIn.User, StandIn.Password, Db, "Customer"));
+            ProgramabilityF lForm = Open(new ProgramabilityF());
+            foreach (ListViewItem c in Field<ListView>(lForm, "TypesLV").Items)
+                c.Selected = c.Text == "Stored procedures";
+            DataGridView lObjects = Field<DataGridView>(lForm, "InfoGV");
+            TextBox lText = Field<TextBox>(lForm, "desctb");
+            Assert.Equal(2, lObjects.Rows.Count);
+            Assert.Equal(new object[] { "CustomerCount", "OrderCount" }, new object[] { lObjects.Rows[0].Cells[0].Value, lObjects.Rows[1].Cells[0].Value });
+            lObjects.CurrentCell = lObjects.Rows[1].Cells[0];
+            Assert.Equal("CREATE PROCEDURE OrderCount AS SELECT count(*) FROM Orders", lText.Text);
+            lObjects.CurrentCell = lObjects.Rows[0].Cells[0];
+            Assert.Equal("CREATE PROCEDURE CustomerCount AS SELECT count(*) FROM Customer", lText.Text);
         }
 
         [Fact]
-        public void ObjectSearchFindsTheViewWithItsTextAndTheFieldByPartOfItsName()
+        public void ObjectSearchFindsTheViewAndTheFieldByPartOfItsName()
         {
             List<ProgrammabilityInfo> lViews = DatabaseHelper.GetProgrammabilityInfo(fStandIn.Server, StandIn.User, StandIn.Password, Db, "V");
-            ProgrammabilityInfo lView = lViews.Find(delegate (ProgrammabilityInfo p) { return p.Name == "CustomerView"; });
-            Assert.NotNull(lView);
-            Assert.Contains("SELECT CustomerId", DatabaseHelper.GetSyscomments(fStandIn.Server, StandIn.User, StandIn.Password, Db, lView.Id.ToString()));
+            Assert.NotNull(lViews.Find(delegate (ProgrammabilityInfo p) { return p.Name == "CustomerView"; }));
 
             ArrayList lFields = DatabaseHelper.GetFieldinfo(fStandIn.Server, StandIn.User, StandIn.Password, Db, "tomerNa");
             Assert.Single(lFields);
@@ -111,6 +168,15 @@ namespace SQLAdministration.Tests
             Assert.Equal("TR", lFound[0].Type);
         }
 
+        // - User activity on the database (or "(All)"): the connection's row, its current SQL once selected
+        private ListViewItem Listed(UserActivityF aForm, int aSpid)
+        {
+            foreach (ListViewItem c in Field<ListView>(aForm, "UserLV").Items)
+                if (c.SubItems[5].Text == aSpid.ToString())
+                    return c;
+            return null;
+        }
+
         [Fact]
         public void AConnectionIsListedUnderItsDatabaseAndAllWithItsCurrentSQL()
         {
@@ -119,16 +185,19 @@ namespace SQLAdministration.Tests
                 int lSpid = System.Convert.ToInt32(Run(lConn, "select @@spid"));
                 Run(lConn, "select count(*) from Customer");
 
-                Assert.Equal(Db, Processes(Db)[lSpid]);
-                Assert.Equal(Db, Processes("(All)")[lSpid]);
-                Assert.DoesNotContain(lSpid, Processes("master").Keys);
+                UserActivityF lForm = Open(new UserActivityF());
+                ListViewItem lItem = Listed(lForm, lSpid);
+                Assert.Equal(Db, lItem.SubItems[4].Text);
+                lItem.Selected = true;
+                Assert.Equal("select count(*) from Customer", Field<TextBox>(lForm, "sqltb").Text);
 
-                using (SqlConnection lMaster = DatabaseHelper.CreateConnection(fStandIn.Server, StandIn.User, StandIn.Password, "master"))
-                using (SqlDataReader lReader = DatabaseHelper.CreateCommand(lMaster, ProgSettings.GetCurrentSQL(lSpid)).ExecuteReader())
-                {
-                    Assert.True(lReader.Read());
-                    Assert.Equal("select count(*) from Customer", DatabaseHelper.FieldByName(lReader, "EventInfo").AsString());
-                }
+                ToolStripComboBox lDatabases = Field<ToolStripComboBox>(lForm, "DBCB");
+                lDatabases.Text = "(All)";
+                Field<ToolStripButton>(lForm, "Refreshbtn").PerformClick();
+                Assert.NotNull(Listed(lForm, lSpid));
+                lDatabases.Text = "master";
+                Field<ToolStripButton>(lForm, "Refreshbtn").PerformClick();
+                Assert.Null(Listed(lForm, lSpid));
             }
         }
 
@@ -139,10 +208,28 @@ namespace SQLAdministration.Tests
             using (SqlConnection lConn = Open(Db, false))
             {
                 int lSpid = System.Convert.ToInt32(Run(lConn, "select @@spid"));
-                Assert.True(DatabaseHelper.KillProcess(fStandIn.Server, StandIn.User, StandIn.Password, "master", lSpid) >= 0);
+                UserActivityF lForm = Open(new UserActivityF());
+                Listed(lForm, lSpid).Selected = true;
+
+                // - Kill asks first: answered Yes, the list is refreshed without the connection
+                string lAsked = null;
+                Timer lTimer = new Timer();
+                lTimer.Tick += delegate
+                {
+                    foreach (Form c in Application.OpenForms)
+                        if (c.Text == "Kill process")
+                        {
+                            lAsked = c.Text;
+                            c.DialogResult = DialogResult.Yes;
+                            return;
+                        }
+                };
+                lTimer.Start();
+                Field<ToolStripMenuItem>(lForm, "killToolStripMenuItem").PerformClick();
+                lTimer.Stop();
+                Assert.Equal("Kill process", lAsked);
+                Assert.Null(Listed(lForm, lSpid));
                 Assert.ThrowsAny<System.Exception>(() => Run(lConn, "select 1"));
-                Assert.DoesNotContain(lSpid, Processes("(All)").Keys);
-                Assert.Equal(-1, DatabaseHelper.KillProcess(fStandIn.Server, StandIn.User, StandIn.Password, "master", lSpid));
             }
         }
     }

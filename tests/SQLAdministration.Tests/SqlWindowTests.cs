@@ -200,6 +200,10 @@ namespace SQLAdministration.Tests
             // - The server's error on a later statement of the batch comes after the rows of the earlier one
             lGrids = Execute(lForm, "select Id from Items order by Id select * from Missing", "SQLW_A");
             Assert.Equal(new string[] { "1;2;", "Error" }, new string[] { Cells(lGrids[0]), lGrids[1].Columns[0].Name });
+
+            // - Execute with no SQL gives the run buttons back
+            Assert.Empty(Execute(lForm, "", "SQLW_A"));
+            Assert.False(Field<Button>(lForm, "StopBtn").Enabled);
         }
 
         [Fact]

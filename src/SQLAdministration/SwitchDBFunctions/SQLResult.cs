@@ -143,6 +143,7 @@ namespace SQLAdministration
 		{
 			GB.Text = "Server : " + _server + ", Database : " + _database;
 			bool isOK = true;
+			ResultLV.Items.Clear(); InfoLV.Items.Clear();
 
 			try
 			{

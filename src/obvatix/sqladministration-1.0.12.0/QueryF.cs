@@ -1344,6 +1344,7 @@ namespace SQLAdministration
 				
 
 			}
+			else SetRunButtons(true);
 		}
 
 
