@@ -147,7 +147,6 @@ public partial class Batch
         var t = DateTime.Now;
         File.Delete(local);
         var files = WithDb(db, c => { Store.Exec(c, "VACUUM INTO $f", ("$f", local)); return Store.Files(c); });
-        using (var b = Store.Open(local)) Store.SetInfo(b, "backup_finish_date", Conv.Now());
         long pages = (new FileInfo(local).Length + 8191) / 8192;
         Info($"Processed {pages} pages for database '{db.Name}', file '{files[0].Name}' on file 1.", 4035);
         foreach (var f in files.Where(f => f.Groupid == 0)) Info($"Processed 1 pages for database '{db.Name}', file '{f.Name}' on file 1.", 4035);
@@ -168,12 +167,6 @@ public partial class Batch
         {
             var r = new ResultSet(("LogicalName", Kind.NVarChar), ("PhysicalName", Kind.NVarChar), ("Type", Kind.NVarChar), ("FileGroupName", Kind.NVarChar), ("Size", Kind.Int8), ("MaxSize", Kind.Int8));
             foreach (var f in bfiles) r.Add(f.Name, f.Filename, f.Groupid == 0 ? "L" : "D", f.Groupid == 0 ? null : "PRIMARY", f.Size * 8192L, f.Maxsize == -1 ? 35184372080640L : f.Maxsize * 8192L);
-            Emit(r); return;
-        }
-        if (rs.Kind == RestoreStatementKind.HeaderOnly)
-        {
-            var r = new ResultSet(("BackupName", Kind.NVarChar), ("DatabaseName", Kind.NVarChar), ("BackupType", Kind.Int2), ("BackupFinishDate", Kind.DateTime), ("ServerName", Kind.NVarChar));
-            using (var bc = Store.Open(local)) r.Add(bname + " backup", bname, 1, Store.Info(bc, "backup_finish_date"), Server.Name);
             Emit(r); return;
         }
         if (rs.Kind != RestoreStatementKind.Database) throw new SqlError(40000, $"The SQL Server stand-in does not support {what}.");
@@ -208,7 +201,6 @@ public partial class Batch
         using (var c = Store.Open(Server.Map(data.Filename)))
         {
             Store.SetFiles(c, targets); Store.SetInfo(c, "name", name); Store.SetInfo(c, "logused", 0);
-            Store.Exec(c, "DELETE FROM __dbinfo WHERE key = 'backup_finish_date'");
         }
         foreach (var f in targets.Where(f => f.Fileid != 1)) Store.SizeLog(f);
         Server.AddDb(name, data.Filename, existing?.Dbid ?? 0);
@@ -327,19 +319,12 @@ public partial class Batch
                     Server.AddDb(n, paths[0]);
                     return true;
                 }
-            case "sp_who":
-                {
-                    var r = new ResultSet(("spid", Kind.Int2), ("ecid", Kind.Int2), ("status", Kind.NVarChar), ("loginame", Kind.NVarChar), ("hostname", Kind.NVarChar), ("blk", Kind.NVarChar), ("dbname", Kind.NVarChar), ("cmd", Kind.NVarChar));
-                    lock (Server.Sessions) foreach (var s in Server.Sessions) r.Add(s.Spid, 0, s.Status, s.User, s.Host, "0", s.DbName, s.Cmd);
-                    Emit(r); return true;
-                }
             case "sp_addalias":
                 {
                     var login = Arg(args, 0, "@loginame");
                     if (!Server.Logins.ContainsKey(login ?? "")) throw new SqlError(15007, $"'{login}' is not a valid login or you do not have permission.");
                     return true;
                 }
-            case "sp_executesql": new Batch(S, W, Ct, depth + 1) { capture = capture }.Run(Arg(args, 0, "@stmt")); return true;
             case "sp_updatestats": Store.Exec(S.Conn, "ANALYZE"); Info("Statistics for all tables have been updated."); return true;
             case "xp_msver":
                 {

@@ -113,19 +113,20 @@ public partial class Batch
             case CreateTableStatement or CreateViewStatement:
                 Store.Exec(S.Conn, rw.R(st), Params());
                 var name = st is CreateTableStatement ct ? ct.SchemaObjectName : ((CreateViewStatement)st).SchemaObjectName;
-                if (!name.BaseIdentifier.Value.StartsWith("#")) { Store.Objects(S.Conn); Store.Exec(S.Conn, "UPDATE __objects SET text = $t WHERE name = $n AND xtype = 'V'", ("$t", Rewriter.Text(st)), ("$n", name.BaseIdentifier.Value)); }
+                if (!name.BaseIdentifier.Value.StartsWith("#")) { Store.Objects(S.Conn); Store.Exec(S.Conn, "UPDATE __objects SET text = $t WHERE name = $n AND xtype = 'V'", ("$t", Rewriter.Whole(st)), ("$n", name.BaseIdentifier.Value)); }
                 LogWrite(1); break;
             case DropTableStatement or DropViewStatement: Store.Exec(S.Conn, rw.R(st)); Store.Objects(S.Conn); LogWrite(1); break;
             case CreateTriggerStatement tr:
                 var parent = Objs().FirstOrDefault(o => Store.Same(o.Name, tr.TriggerObject.Name.BaseIdentifier.Value) && o.Type is "U" or "V")
                     ?? throw new SqlError(208, $"Invalid object name '{tr.TriggerObject.Name.BaseIdentifier.Value}'.");
-                NewObject(tr.Name.BaseIdentifier.Value, "TR", parent.Id, Rewriter.Text(st)); break;
-            case CreateProcedureStatement p: NewObject(p.ProcedureReference.Name.BaseIdentifier.Value, "P", 0, Rewriter.Text(st)); break;
-            case DropTriggerStatement or DropProcedureStatement:
+                NewObject(tr.Name.BaseIdentifier.Value, "TR", parent.Id, Rewriter.Whole(st)); break;
+            case CreateProcedureStatement p: NewObject(p.ProcedureReference.Name.BaseIdentifier.Value, "P", 0, Rewriter.Whole(st)); break;
+            case CreateFunctionStatement f: NewObject(f.Name.BaseIdentifier.Value, "FN", 0, Rewriter.Whole(st)); break;
+            case DropTriggerStatement or DropProcedureStatement or DropFunctionStatement:
                 foreach (var n in ((DropObjectsStatement)st).Objects)
                 {
-                    var o = Objs().FirstOrDefault(x => Store.Same(x.Name, n.BaseIdentifier.Value) && x.Type is "TR" or "P")
-                        ?? throw new SqlError(3701, $"Cannot drop the {(st is DropTriggerStatement ? "trigger" : "procedure")} '{n.BaseIdentifier.Value}', because it does not exist in the system catalog.", 11);
+                    var o = Objs().FirstOrDefault(x => Store.Same(x.Name, n.BaseIdentifier.Value) && x.Type is "TR" or "P" or "FN")
+                        ?? throw new SqlError(3701, $"Cannot drop the {(st is DropTriggerStatement ? "trigger" : st is DropFunctionStatement ? "function" : "procedure")} '{n.BaseIdentifier.Value}', because it does not exist in the system catalog.", 11);
                     Store.Exec(S.Conn, "DELETE FROM __objects WHERE id = $i", ("$i", o.Id));
                 }
                 break;
@@ -153,20 +154,15 @@ public partial class Batch
                 var old = S.DbName; S.Use(db);
                 if (capture == null) { W.EnvChange(1, db.Name, old); Info($"Changed database context to '{db.Name}'.", 5701); }
                 break;
-            case PrintStatement pr: Info(Conv.ToStr(Eval(pr.Expression)) ?? ""); break;
             case IfStatement i:
                 if (Truth(i.Predicate)) Exec(i.ThenStatement); else if (i.ElseStatement != null) Exec(i.ElseStatement);
-                break;
-            case WhileStatement wh:
-                while (Truth(wh.Predicate)) { Ct.ThrowIfCancellationRequested(); Exec(wh.Statement); }
                 break;
             case BeginEndBlockStatement be: foreach (var x in be.StatementList.Statements) Exec(x); break;
             case UpdateStatisticsStatement us:
                 if (!Objs().Any(o => Store.Same(o.Name, us.SchemaObjectName.BaseIdentifier.Value) && o.Type == "U"))
                     throw new SqlError(208, $"Invalid object name '{us.SchemaObjectName.BaseIdentifier.Value}'.");
                 Store.Exec(S.Conn, "ANALYZE main.\"" + us.SchemaObjectName.BaseIdentifier.Value + "\""); break;
-            case PredicateSetStatement or SetRowCountStatement or SetTransactionIsolationLevelStatement or BeginTransactionStatement
-                or CommitTransactionStatement or RollbackTransactionStatement or ReturnStatement or SetCommandStatement: break;
+            case PredicateSetStatement or SetRowCountStatement or SetTransactionIsolationLevelStatement or ReturnStatement or SetCommandStatement: break;
             default:
                 if (!Admin(st)) throw new SqlError(40000, $"The SQL Server stand-in does not support this statement: {Rewriter.Text(st)}");
                 break;
@@ -227,7 +223,7 @@ public partial class Batch
                     if (se.ColumnName == null && se.Expression is not ColumnReferenceExpression) rs.Cols[i].Name = "";
                     var hint = se.Expression switch
                     {
-                        FunctionCall f when f.FunctionName.Value.Equals("getdate", StringComparison.OrdinalIgnoreCase) || f.FunctionName.Value.Equals("dateadd", StringComparison.OrdinalIgnoreCase) => "datetime",
+                        FunctionCall f when f.FunctionName.Value.Equals("getdate", StringComparison.OrdinalIgnoreCase) => "datetime",
                         ConvertCall c => Rewriter.Text(c.DataType), CastCall c => Rewriter.Text(c.DataType), _ => null
                     };
                     if (hint != null) rs.Cols[i].Kind = Store.KindOf(hint.Split('(')[0].Trim(), rs.Rows.Select(r => r[i]));
@@ -304,7 +300,7 @@ public partial class Batch
         var db = dbName == null ? Server.Db(S.Dbid) : Server.Db(dbName)
             ?? throw new SqlError(911, $"Could not locate entry in sysdatabases for database '{dbName}'. No entry found with that name. Make sure that the name is entered correctly.");
         bool info = Store.Same(schema, "information_schema");
-        if ((info && name.ToLowerInvariant() is "tables" or "columns") || (!info && name.StartsWith("sys", StringComparison.OrdinalIgnoreCase) && Store.SysColumns.ContainsKey(name)))
+        if ((info && Store.Same(name, "tables")) || (!info && name.StartsWith("sys", StringComparison.OrdinalIgnoreCase) && Store.SysColumns.ContainsKey(name)))
         {
             var temp = $"sys{db.Dbid}_{name.ToLowerInvariant()}";
             if (!sysTemps.Contains(temp))
@@ -362,6 +358,9 @@ public class Rewriter : TSqlFragmentVisitor
     }
 
     public static string Text(TSqlFragment f) => f == null ? "" : string.Concat(Enumerable.Range(f.FirstTokenIndex, f.LastTokenIndex - f.FirstTokenIndex + 1).Select(i => f.ScriptTokenStream[i].Text));
+    /// <summary>A statement's text as sent: on to the next statement or the batch's end, comments included.</summary>
+    public static string Whole(TSqlStatement st) => string.Concat(st.ScriptTokenStream.Skip(st.FirstTokenIndex).TakeWhile((t, i) => st.FirstTokenIndex + i <= st.LastTokenIndex
+        || t.TokenType is TSqlTokenType.WhiteSpace or TSqlTokenType.SingleLineComment or TSqlTokenType.MultilineComment).Select(t => t.Text));
 
     static string Q(string s) => "\"" + s.Replace("\"", "\"\"") + "\"";
 
@@ -377,8 +376,8 @@ public class Rewriter : TSqlFragmentVisitor
             case TopRowFilter or FileGroupOrPartitionScheme: return "";
             case QuerySpecification q when q.TopRowFilter != null: return Generic(q) + " LIMIT " + R(q.TopRowFilter.Expression);
             case BinaryExpression be when be.BinaryExpressionType == BinaryExpressionType.Add: return $"__add({R(be.FirstExpression)}, {R(be.SecondExpression)})";
-            case ConvertCall c: return $"__convert('{Text(c.DataType)}', {R(c.Parameter)}, {(c.Style == null ? "NULL" : R(c.Style))})";
-            case CastCall c: return $"__convert('{Text(c.DataType)}', {R(c.Parameter)}, NULL)";
+            case ConvertCall c: return $"__convert('{Text(c.DataType)}', {R(c.Parameter)})";
+            case CastCall c: return $"__convert('{Text(c.DataType)}', {R(c.Parameter)})";
             case ColumnReferenceExpression c when c.MultiPartIdentifier?.Count > 2: return string.Join(".", c.MultiPartIdentifier.Identifiers.TakeLast(2).Select(i => Q(i.Value)));
             case LeftFunctionCall or RightFunctionCall:
                 return (f is LeftFunctionCall ? "__left(" : "__right(") + string.Join(", ", (f is LeftFunctionCall l ? l.Parameters : ((RightFunctionCall)f).Parameters).Select(R)) + ")";
@@ -393,7 +392,6 @@ public class Rewriter : TSqlFragmentVisitor
             case FunctionCall fc:
                 var name = fc.FunctionName.Value.ToLowerInvariant() switch { "isnull" => "ifnull", "left" => "__left", "right" => "__right", "substring" => "substr", _ => fc.FunctionName.Value };
                 var ps = fc.Parameters.Select(p => R(p)).ToList();
-                if (name.ToLowerInvariant() is "dateadd" or "datediff" or "datepart" && ps.Count > 0 && fc.Parameters[0] is ColumnReferenceExpression or IdentifierLiteral) ps[0] = "'" + Text(fc.Parameters[0]) + "'";
                 return name + "(" + (fc.UniqueRowFilter == UniqueRowFilter.Distinct ? "DISTINCT " : "") + string.Join(", ", ps) + ")";
             case ColumnDefinition cd:
                 var type = Text(cd.DataType); bool str = type.ToLowerInvariant().Contains("char") || type.ToLowerInvariant().Contains("text");

@@ -230,7 +230,6 @@ public class Session
             catch (Exception e) { Console.Error.WriteLine(e); w.Message(true, 50000, 1, 16, e.Message, Server.Name, 1); w.Done(TdsWriter.Error, 0, 0); }
             finally { Status = "sleeping"; Cmd = "AWAITING COMMAND"; }
         }
-        else if (type == 0x0E) w.Done(0, 0, 0); // transaction manager requests: accepted, nothing to do
         else
         {
             w.Message(true, 2812, 62, 16, "The stand-in only runs SQL batches (CommandType.Text without parameters).", Server.Name, 1);

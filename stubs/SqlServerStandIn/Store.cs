@@ -171,7 +171,6 @@ public static class Store
         ["systypes"] = "name nvarchar(128), xtype tinyint, status tinyint, xusertype smallint, length smallint, xprec tinyint, xscale tinyint, tdefault int, domain int, uid smallint, usertype smallint, variable bit, allownulls bit, type tinyint, prec smallint, scale tinyint, collation nvarchar(128)",
         ["syscomments"] = "id int, number smallint, colid smallint, status smallint, texttype smallint, language smallint, encrypted bit, compressed bit, text nvarchar(4000)",
         ["tables"] = "TABLE_CATALOG nvarchar(128), TABLE_SCHEMA nvarchar(128), TABLE_NAME nvarchar(128), TABLE_TYPE varchar(10)",
-        ["columns"] = "TABLE_CATALOG nvarchar(128), TABLE_SCHEMA nvarchar(128), TABLE_NAME nvarchar(128), COLUMN_NAME nvarchar(128), ORDINAL_POSITION int, COLUMN_DEFAULT nvarchar(4000), IS_NULLABLE varchar(3), DATA_TYPE nvarchar(128), CHARACTER_MAXIMUM_LENGTH int",
     };
 
     /// <summary>Rows of a system table of database 'db' (whose file is open as c), from the real state.</summary>
@@ -195,7 +194,7 @@ public static class Store
                     int sysstat = o.Type switch { "U" => 3, "V" => 2, "TR" => 8, _ => 4 };
                     return new object[] { o.Name, o.Id, o.Type.PadRight(2), 1, 0, 0, o.Parent, o.Crdate, o.Type.PadRight(2), 0, sysstat, 0, o.Crdate, 0, o.Type == "TR" ? o.Parent : trig, trig, trig, 0, 0, 0 };
                 }).ToList();
-            case "syscolumns": case "columns":
+            case "syscolumns":
                 var rows = new List<object[]>();
                 foreach (var o in Objects(c).Where(o => o.Type is "U" or "V"))
                     foreach (var col in Query(c, $"PRAGMA main.table_info(\"{o.Name}\")").Rows)
@@ -207,9 +206,7 @@ public static class Store
                         if (p > 0 && int.TryParse(decl.Substring(p + 1).Split(',', ')')[0], out var n)) len = t.name is "nchar" or "nvarchar" ? n * 2 : t.name is "char" or "varchar" or "binary" or "varbinary" ? n : len;
                         else if (t.name is "char" or "varchar" or "binary" or "varbinary" or "nchar" or "nvarchar") len = t.name.StartsWith("n") ? 2 : 1;
                         int colid = (int)(long)col[0] + 1, nullable = (long)col[3] == 0 ? 1 : 0;
-                        rows.Add(table.ToLowerInvariant() == "columns"
-                            ? new object[] { db.Name, "dbo", o.Name, (string)col[1], colid, col[4], nullable == 1 ? "YES" : "NO", t.name, t.name.Contains("char") ? len / (t.name.StartsWith("n") ? 2 : 1) : null }
-                            : new object[] { (string)col[1], o.Id, t.xtype, 0, UserType(t.name), len, t.prec, t.scale, colid, 0, 0, 0, colid, nullable * 8, t.xtype, 0, t.prec, t.scale, 0, 0, nullable, t.name.Contains("char") ? "SQL_Latin1_General_CP1_CI_AS" : null });
+                        rows.Add(new object[] { (string)col[1], o.Id, t.xtype, 0, UserType(t.name), len, t.prec, t.scale, colid, 0, 0, 0, colid, nullable * 8, t.xtype, 0, t.prec, t.scale, 0, 0, nullable, t.name.Contains("char") ? "SQL_Latin1_General_CP1_CI_AS" : null });
                     }
                 return rows;
             case "systypes":
@@ -236,33 +233,21 @@ public static class Functions
         F("getdate", a => Conv.Now());
         F("len", a => Null(a) ? null : (long)Conv.ToStr(a[0]).TrimEnd().Length);
         F("datalength", a => Null(a) ? null : a[0] is byte[] b ? b.Length : (long)Conv.ToStr(a[0]).Length);
-        F("charindex", a => Null(a) ? null : (long)Conv.ToStr(a[1]).IndexOf(Conv.ToStr(a[0]), a.Length > 2 ? (int)Math.Max(0, Conv.ToLong(a[2]) - 1) : 0, StringComparison.OrdinalIgnoreCase) + 1);
         F("__left", a => Null(a) ? null : new string(Conv.ToStr(a[0]).Take((int)Conv.ToLong(a[1])).ToArray()));
         F("__right", a => Null(a) ? null : new string(Conv.ToStr(a[0]).TakeLast((int)Conv.ToLong(a[1])).ToArray()));
         F("space", a => Null(a) ? null : new string(' ', (int)Conv.ToLong(a[0])));
-        F("replicate", a => Null(a) ? null : string.Concat(Enumerable.Repeat(Conv.ToStr(a[0]), (int)Conv.ToLong(a[1]))));
         F("power", a => Null(a) ? null : a[0] is long x && a[1] is long y && y >= 0 ? (long)Math.Pow(x, y) : Math.Pow(Conv.ToDouble(a[0]), Conv.ToDouble(a[1])));
         F("floor", a => Null(a) ? null : a[0] is long ? a[0] : Math.Floor(Conv.ToDouble(a[0])));
         F("ceiling", a => Null(a) ? null : a[0] is long ? a[0] : Math.Ceiling(Conv.ToDouble(a[0])));
         F("isnumeric", a => a[0] != null && double.TryParse(Conv.ToStr(a[0]), NumberStyles.Any, Conv.Inv, out _) ? 1L : 0L);
-        F("newid", a => Guid.NewGuid().ToString().ToUpperInvariant());
-        F("str", a => Null(a) ? null : Conv.ToDouble(a[0]).ToString("F" + (a.Length > 2 ? Conv.ToLong(a[2]) : 0), Conv.Inv).PadLeft(a.Length > 1 ? (int)Conv.ToLong(a[1]) : 10));
         F("__add", a => Null(a) ? null : a[0] is string || a[1] is string ? Conv.ToStr(a[0]) + Conv.ToStr(a[1])
             : a[0] is long x && a[1] is long y ? x + y : Conv.ToDouble(a[0]) + Conv.ToDouble(a[1]));
-        F("__convert", a => Convert((string)a[0], a[1], a.Length > 2 ? a[2] : null));
+        F("__convert", a => Convert((string)a[0], a[1]));
         F("year", a => Null(a) ? null : (long)Conv.ToDate(a[0]).Year);
         F("month", a => Null(a) ? null : (long)Conv.ToDate(a[0]).Month);
         F("day", a => Null(a) ? null : (long)Conv.ToDate(a[0]).Day);
-        F("datepart", a => Null(a) ? null : Part(Conv.ToStr(a[0]), Conv.ToDate(a[1])));
-        F("dateadd", a => Null(a) ? null : Conv.Date(Add(Conv.ToStr(a[0]), Conv.ToLong(a[1]), Conv.ToDate(a[2]))));
-        F("datediff", a => Null(a) ? null : Diff(Conv.ToStr(a[0]), Conv.ToDate(a[1]), Conv.ToDate(a[2])));
-        F("db_name", a => a.Length == 0 || a[0] == null ? Batch.Current?.S.DbName : Server.Db((int)Conv.ToLong(a[0]))?.Name);
-        F("db_id", a => a.Length == 0 || a[0] == null ? Batch.Current?.S.Dbid : Server.Db(Conv.ToStr(a[0]))?.Dbid);
-        foreach (var n in new[] { "suser_sname", "suser_name", "user_name", "current_user" }) F(n, a => n.StartsWith("suser") ? Batch.Current?.S.User : "dbo");
-        F("host_name", a => Batch.Current?.S.Host);
-        F("app_name", a => Batch.Current?.S.App);
+        foreach (var n in new[] { "suser_name", "current_user" }) F(n, a => n.StartsWith("suser") ? Batch.Current?.S.User : "dbo");
         F("object_id", a => a[0] == null ? null : Batch.Current?.Objs().FirstOrDefault(o => Store.Same(o.Name, Conv.ToStr(a[0]).Split('.').Last().Trim('[', ']')))?.Id);
-        F("object_name", a => a[0] == null ? null : Batch.Current?.Objs().FirstOrDefault(o => o.Id == Conv.ToLong(a[0]))?.Name);
         F("objectproperty", a =>
         {
             var o = a[0] == null ? null : Batch.Current?.Objs().FirstOrDefault(x => x.Id == Conv.ToLong(a[0]));
@@ -273,8 +258,7 @@ public static class Functions
                 "isprocedure" => o.Type == "P" ? 1L : 0L, "ismsshipped" or "isdefaultcnst" or "isconstraint" or "issystemtable" => 0L, "ownerid" => 1L, _ => null
             };
         });
-        F("databaseproperty", a => DbProperty(Conv.ToStr(a[0]), Conv.ToStr(a[1]), false));
-        F("databasepropertyex", a => DbProperty(Conv.ToStr(a[0]), Conv.ToStr(a[1]), true));
+        F("databaseproperty", a => DbProperty(Conv.ToStr(a[0]), Conv.ToStr(a[1])));
     }
 
     static readonly (string prop, int bit)[] StatusBits =
@@ -284,22 +268,17 @@ public static class Functions
         ("isemergencymode", 32768), ("isinstandby", 2097152), ("isautoshrink", 4194304), ("isshutdown", 1 << 29)
     };
 
-    public static object DbProperty(string name, string prop, bool ex)
+    public static object DbProperty(string name, string prop)
     {
         var db = Server.Db(name); prop = (prop ?? "").ToLowerInvariant();
         if (db == null) return null;
         if (prop == "isdetached") return 0L;
         if (prop == "version") return 539L;
-        if (ex && prop == "status") return (db.Status & 512) != 0 ? "OFFLINE" : "ONLINE";
-        if (ex && prop == "collation") return "SQL_Latin1_General_CP1_CI_AS";
-        if (ex && prop == "recovery") return (db.Status & 8) != 0 ? "SIMPLE" : "FULL";
-        if (ex && prop == "updateability") return (db.Status & 1024) != 0 ? "READ_ONLY" : "READ_WRITE";
-        if (ex && prop == "useraccess") return (db.Status & 4096) != 0 ? "SINGLE_USER" : "MULTI_USER";
         var b = StatusBits.FirstOrDefault(s => s.prop == prop);
         return b.prop == null ? null : (db.Status & b.bit) != 0 ? 1L : 0L;
     }
 
-    static object Convert(string type, object v, object style)
+    static object Convert(string type, object v)
     {
         if (v == null) return null;
         type = type.ToLowerInvariant(); int p = type.IndexOf('('); var baseType = (p < 0 ? type : type.Substring(0, p)).Trim();
@@ -310,36 +289,10 @@ public static class Functions
             case "float": case "real": case "money": case "decimal": case "numeric": case "smallmoney": return Conv.ToDouble(v);
             case "datetime": case "smalldatetime": return Conv.Date(Conv.ToDate(v));
             case "char": case "varchar": case "nchar": case "nvarchar":
-                string s = v is string str && style != null && DateTime.TryParse(str, Conv.Inv, DateTimeStyles.None, out var dd) && str.Contains('-') ? DateStyle(dd, Conv.ToLong(style)) : Conv.ToStr(v);
+                string s = Conv.ToStr(v);
                 if (s.Length > len) s = s.Substring(0, len);
                 return baseType.EndsWith("char") && !baseType.Contains("var") ? s.PadRight(len) : s;
             default: return v;
         }
     }
-
-    static string DateStyle(DateTime d, long style) => style switch
-    {
-        101 => d.ToString("MM/dd/yyyy", Conv.Inv), 103 => d.ToString("dd/MM/yyyy", Conv.Inv), 104 => d.ToString("dd.MM.yyyy", Conv.Inv),
-        105 => d.ToString("dd-MM-yyyy", Conv.Inv), 108 => d.ToString("HH:mm:ss", Conv.Inv), 112 => d.ToString("yyyyMMdd", Conv.Inv),
-        120 => d.ToString("yyyy-MM-dd HH:mm:ss", Conv.Inv), _ => d.ToString("yyyy-MM-dd HH:mm:ss.fff", Conv.Inv)
-    };
-
-    static string Unit(string part) => part.ToLowerInvariant() switch
-    {
-        "yy" or "yyyy" or "year" => "y", "mm" or "m" or "month" => "M", "dd" or "d" or "day" or "dy" or "y" or "dayofyear" => "d",
-        "hh" or "hour" => "h", "mi" or "n" or "minute" => "n", "ss" or "s" or "second" => "s", "ms" or "millisecond" => "ms", "wk" or "ww" or "week" => "w", _ => "d"
-    };
-    static DateTime Add(string part, long n, DateTime d) => Unit(part) switch
-    {
-        "y" => d.AddYears((int)n), "M" => d.AddMonths((int)n), "h" => d.AddHours(n), "n" => d.AddMinutes(n), "s" => d.AddSeconds(n), "ms" => d.AddMilliseconds(n), "w" => d.AddDays(7 * n), _ => d.AddDays(n)
-    };
-    static long Diff(string part, DateTime a, DateTime b) => Unit(part) switch
-    {
-        "y" => b.Year - a.Year, "M" => (b.Year - a.Year) * 12 + b.Month - a.Month, "h" => (long)(b.Date.AddHours(b.Hour) - a.Date.AddHours(a.Hour)).TotalHours,
-        "n" => (long)(b - a).TotalMinutes, "s" => (long)(b - a).TotalSeconds, "ms" => (long)(b - a).TotalMilliseconds, "w" => (long)(b.Date - a.Date).TotalDays / 7, _ => (long)(b.Date - a.Date).TotalDays
-    };
-    static long Part(string part, DateTime d) => Unit(part) switch
-    {
-        "y" => d.Year, "M" => d.Month, "h" => d.Hour, "n" => d.Minute, "s" => d.Second, "ms" => d.Millisecond, _ => part.ToLowerInvariant().StartsWith("dw") || part.ToLowerInvariant() == "weekday" ? (int)d.DayOfWeek + 1 : d.Day
-    };
 }

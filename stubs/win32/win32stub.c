@@ -19,7 +19,6 @@ int RegisterWindowMessage(const char *name)
     names[count] = strdup(name);
     return 0xC000 + count++;
 }
-int RegisterWindowMessageW(const char *name) { return RegisterWindowMessage(name); }
 
 /* No window of another program can be reached from this host: messages to them return 0. */
 int PostMessage(void *hwnd, int msg, intptr_t wparam, intptr_t lparam) { return 0; }

@@ -29,11 +29,11 @@ namespace SQLAdministration.Tests
                 Run(Db, "CREATE TABLE Customer (CustomerId int NOT NULL, CustomerName varchar(40) NULL)");
                 Run(Db, "CREATE TABLE Orders (OrderId int NOT NULL, OrderCustomer int NULL)");
                 Run(Db, "CREATE VIEW CustomerView AS SELECT CustomerId, CustomerName FROM Customer");
-                Run(Db, "CREATE TRIGGER OrdersIns ON Orders FOR INSERT AS UPDATE Customer SET CustomerName = 'auditmarker' WHERE CustomerId = 0");
+                Run(Db, "CREATE TRIGGER OrdersIns ON Orders FOR INSERT AS UPDATE Customer SET CustomerName = 'x' WHERE CustomerId = 0 /* auditmarker */");
                 Run(Db, "INSERT INTO Customer (CustomerId, CustomerName) VALUES (1, 'Ann')");
                 Run(Db, "INSERT INTO Orders (OrderId, OrderCustomer) VALUES (7, 1) INSERT INTO Orders (OrderId, OrderCustomer) VALUES (8, 1)");
-                Run(Db, "CREATE PROCEDURE CustomerCount AS SELECT count(*) FROM Customer");
-                Run(Db, "CREATE PROCEDURE OrderCount AS SELECT count(*) FROM Orders");
+                Run(Db, "CREATE FUNCTION CustomerCount() RETURNS int AS BEGIN RETURN (SELECT count(*) FROM Customer) END");
+                Run(Db, "CREATE FUNCTION OrderCount() RETURNS int AS BEGIN RETURN (SELECT count(*) FROM Orders) END -- orders");
                 fCreated = true;
             }
         }
@@ -122,7 +122,7 @@ namespace SQLAdministration.Tests
             Assert.Equal("OrdersIns;", Texts(lTriggers));
             lTabs.SelectedTab = Field<TabPage>(lForm, "Triggerstab");
             lTriggers.Items[0].Selected = true;
-            Assert.Contains("auditmarker", Field<TextBox>(lForm, "triggertb").Text);
+            Assert.EndsWith("WHERE CustomerId = 0 /* auditmarker */", Field<TextBox>(lForm, "triggertb").Text);
 
             // - Refresh lists the tables again and no table's fields
             Field<ToolStripButton>(lForm, "Refreshbtn").PerformClick();
@@ -131,19 +131,19 @@ namespace SQLAdministration.Tests
         }
 
         [Fact]
-        public void ProgrammabilityShowsTheTextOfEachClickedObject()
+        public void ProgrammabilityListsFunctionsAndShowsTheTextOfEachClickedObject()
         {
             ProgramabilityF lForm = Open(new ProgramabilityF());
             foreach (ListViewItem c in Field<ListView>(lForm, "TypesLV").Items)
-                c.Selected = c.Text == "Stored procedures";
+                c.Selected = c.Text == "Functions";
             DataGridView lObjects = Field<DataGridView>(lForm, "InfoGV");
             TextBox lText = Field<TextBox>(lForm, "desctb");
             Assert.Equal(2, lObjects.Rows.Count);
             Assert.Equal(new object[] { "CustomerCount", "OrderCount" }, new object[] { lObjects.Rows[0].Cells[0].Value, lObjects.Rows[1].Cells[0].Value });
             lObjects.CurrentCell = lObjects.Rows[1].Cells[0];
-            Assert.Equal("CREATE PROCEDURE OrderCount AS SELECT count(*) FROM Orders", lText.Text);
+            Assert.Equal("CREATE FUNCTION OrderCount() RETURNS int AS BEGIN RETURN (SELECT count(*) FROM Orders) END -- orders", lText.Text);
             lObjects.CurrentCell = lObjects.Rows[0].Cells[0];
-            Assert.Equal("CREATE PROCEDURE CustomerCount AS SELECT count(*) FROM Customer", lText.Text);
+            Assert.Equal("CREATE FUNCTION CustomerCount() RETURNS int AS BEGIN RETURN (SELECT count(*) FROM Customer) END", lText.Text);
         }
 
         [Fact]

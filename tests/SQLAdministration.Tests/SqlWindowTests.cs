@@ -201,6 +201,10 @@ namespace SQLAdministration.Tests
             lGrids = Execute(lForm, "select Id from Items order by Id select * from Missing", "SQLW_A");
             Assert.Equal(new string[] { "1;2;", "Error" }, new string[] { Cells(lGrids[0]), lGrids[1].Columns[0].Name });
 
+            // - A transaction statement that the server doesn't carry out is refused, not answered with success
+            lGrids = Execute(lForm, "rollback", "SQLW_A");
+            Assert.Equal("Error", lGrids[0].Columns[0].Name);
+
             // - Execute with no SQL gives the run buttons back
             Assert.Empty(Execute(lForm, "", "SQLW_A"));
             Assert.False(Field<Button>(lForm, "StopBtn").Enabled);
