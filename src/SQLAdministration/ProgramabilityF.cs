@@ -723,6 +723,7 @@ namespace SQLAdministration
          this.InfoGV.Size = new System.Drawing.Size(528, 226);
          this.InfoGV.TabIndex = 0;
          this.InfoGV.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.InfoGV_CellEnter);
+         this.InfoGV.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.InfoGV_CellEnter);
          // 
          // infotimer
          // 

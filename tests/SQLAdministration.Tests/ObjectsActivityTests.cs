@@ -140,10 +140,12 @@ namespace SQLAdministration.Tests
             TextBox lText = Field<TextBox>(lForm, "desctb");
             Assert.Equal(2, lObjects.Rows.Count);
             Assert.Equal(new object[] { "CustomerCount", "OrderCount" }, new object[] { lObjects.Rows[0].Cells[0].Value, lObjects.Rows[1].Cells[0].Value });
+
+            // - A click on the object the list starts on (no cell entered) shows its text; entering another shows that one's
+            typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lObjects, new object[] { new DataGridViewCellEventArgs(0, 0) });
+            Assert.Equal("CREATE FUNCTION CustomerCount() RETURNS int AS BEGIN RETURN (SELECT count(*) FROM Customer) END", lText.Text);
             lObjects.CurrentCell = lObjects.Rows[1].Cells[0];
             Assert.Equal("CREATE FUNCTION OrderCount() RETURNS int AS BEGIN RETURN (SELECT count(*) FROM Orders) END -- orders", lText.Text);
-            lObjects.CurrentCell = lObjects.Rows[0].Cells[0];
-            Assert.Equal("CREATE FUNCTION CustomerCount() RETURNS int AS BEGIN RETURN (SELECT count(*) FROM Customer) END", lText.Text);
         }
 
         [Fact]
