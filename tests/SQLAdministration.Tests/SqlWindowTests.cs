@@ -4,6 +4,8 @@ using System.Data.SqlClient;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Linq;
+using System.Net;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -12,8 +14,9 @@ using Xunit;
 
 namespace SQLAdministration.Tests
 {
-    // The SQL window (SQLF) through its own handlers against the stand-in: QueryThread, running SQL on the selected databases,
-    // find/replace, user replace shortcuts, colouring, dropping a file, and the SQL formatter's client against its stand-in service.
+    // The SQL window (SQLF) through its own handlers against the stand-in: running SQL on the selected databases and stopping it,
+    // find/replace, user replace shortcuts, colouring, dropping a file, SQL beatify against the formatter's stand-in service with
+    // undo and redo, and the start parameters that open it.
     [Collection("standin")]
     public class SqlWindowTests : IDisposable
     {
@@ -52,12 +55,12 @@ namespace SQLAdministration.Tests
             return aObject.GetType().GetMethod(aName, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(aObject, aArgs);
         }
 
-        private void Exec(string aDatabase, string aSQL)
+        private object Exec(string aDatabase, string aSQL)
         {
             using (SqlConnection c = new SqlConnection(Conn(aDatabase)))
             {
                 c.Open();
-                new SqlCommand(aSQL, c).ExecuteNonQuery();
+                return new SqlCommand(aSQL, c).ExecuteScalar();
             }
         }
 
@@ -85,19 +88,31 @@ namespace SQLAdministration.Tests
             return lForm;
         }
 
-        // - Execute as the button does, on the selected databases; waits until the run buttons are back
-        private List<DataGridView> Execute(SQLF aForm, string aSQL, params string[] aDatabases)
+        // - Execute as the button does, on the selected databases
+        private void Run(SQLF aForm, string aSQL, params string[] aDatabases)
         {
             foreach (ListViewItem c in Field<DBListCTL>(aForm, "dbListCTL").DatabaselistView().Items)
                 c.Selected = Array.IndexOf(aDatabases, c.Text) >= 0;
             aForm.SQL = aSQL;
             Call(aForm, "button1_Click", null, EventArgs.Empty);
-            for (int i = 0; i < 400 && !Field<Button>(aForm, "Executebtn").Enabled; i++)
+        }
+
+        // - The window's messages pumped until aDone, for 10 s at the most
+        private static bool Wait(Func<bool> aDone)
+        {
+            for (int i = 0; i < 400 && !aDone(); i++)
             {
                 Application.DoEvents();
                 Thread.Sleep(25);
             }
-            Assert.True(Field<Button>(aForm, "Executebtn").Enabled);
+            return aDone();
+        }
+
+        // - Execute, then wait until the run buttons are back
+        private List<DataGridView> Execute(SQLF aForm, string aSQL, params string[] aDatabases)
+        {
+            Run(aForm, aSQL, aDatabases);
+            Assert.True(Wait(() => Field<Button>(aForm, "Executebtn").Enabled));
             List<DataGridView> lGrids = new List<DataGridView>();
             foreach (Control c in Field<Panel>(aForm, "ResultTP1").Controls)
                 if (c is SQLDBResult)
@@ -112,59 +127,6 @@ namespace SQLAdministration.Tests
                 for (int i = aGrid.ColumnCount > 1 ? 1 : 0; i < aGrid.ColumnCount; i++)
                     lResult += r.Cells[i].Value + (i + 1 < aGrid.ColumnCount ? "," : ";");
             return lResult;
-        }
-
-        [Fact]
-        public void QueryThreadReadsRowsReportsErrorsAndStops()
-        {
-            SynchronizationContext lContext = SynchronizationContext.Current;
-            SynchronizationContext.SetSynchronizationContext(null);
-            try
-            {
-                int lResult = 0;
-                string lRows = null;
-                Thread lThread = null;
-                Exception lError = null;
-                ManualResetEvent lDone = new ManualResetEvent(false);
-                QueryThread lQuery = new QueryThread();
-                lQuery.OnDone += delegate(int aResult, SqlDataReader aReader, QueryThread aQueryThread, string aSQL)
-                {
-                    lResult = aResult;
-                    lThread = Thread.CurrentThread;
-                    lError = aQueryThread.Error;
-                    lRows = aReader == null ? null : "";
-                    while (aReader != null && aReader.Read())
-                        lRows += aReader.GetValue(0) + ";";
-                    lDone.Set();
-                };
-
-                lQuery.DoWork("select name from master..sysdatabases where name = 'master'", Conn("master"));
-                Assert.True(lDone.WaitOne(10000));
-                Assert.Equal(1, lResult);
-                Assert.Equal("master;", lRows);
-                Assert.Null(lError);
-                Assert.NotSame(Thread.CurrentThread, lThread);
-
-                lDone.Reset();
-                lQuery.DoWork("selec name frm x", Conn("master"));
-                Assert.True(lDone.WaitOne(10000));
-                Assert.Equal(1, lResult);
-                Assert.Null(lRows);
-                Assert.Contains("frm", lError.Message);
-
-                lDone.Reset();
-                Stopwatch lWatch = Stopwatch.StartNew();
-                lQuery.DoWork("waitfor delay '00:00:30'", Conn("master"));
-                Thread.Sleep(1000);
-                lQuery.Stop();
-                Assert.True(lDone.WaitOne(10000));
-                Assert.True(lWatch.Elapsed.TotalSeconds < 15);
-                Assert.NotNull(lError);
-            }
-            finally
-            {
-                SynchronizationContext.SetSynchronizationContext(lContext);
-            }
         }
 
         [Fact]
@@ -208,6 +170,24 @@ namespace SQLAdministration.Tests
             // - Execute with no SQL gives the run buttons back
             Assert.Empty(Execute(lForm, "", "SQLW_A"));
             Assert.False(Field<Button>(lForm, "StopBtn").Enabled);
+        }
+
+        [Fact]
+        public void StopEndsTheRunningQueryAndGivesTheRunButtonsBack()
+        {
+            SQLF lForm = Open("master");
+            string lWaiting = "select count(*) from master..sysprocesses where cmd = 'WAITFOR'";
+            Stopwatch lWatch = Stopwatch.StartNew();
+            Run(lForm, "waitfor delay '00:00:30'", "master");
+            Assert.True(Wait(() => Convert.ToInt32(Exec("master", lWaiting)) == 1));
+            Assert.False(Field<Button>(lForm, "Executebtn").Enabled);
+            Assert.True(Field<Button>(lForm, "StopBtn").Enabled);
+
+            Call(lForm, "button2_Click_1", null, EventArgs.Empty);
+            Assert.True(Field<Button>(lForm, "Executebtn").Enabled);
+            Assert.False(Field<Button>(lForm, "StopBtn").Enabled);
+            Assert.True(Wait(() => Convert.ToInt32(Exec("master", lWaiting)) == 0));
+            Assert.True(lWatch.Elapsed.TotalSeconds < 15);
         }
 
         [Fact]
@@ -264,6 +244,9 @@ namespace SQLAdministration.Tests
             Assert.Equal("select top 1 dbname from t where id = 'x' or id = 'z'", lForm.SQL);
             UserReplaceU.SetReplaceKey(2, "", "");
             UserReplaceU.SetReplaceKey(10, "", "");
+            // - A cleared pair replaces nothing
+            Assert.True((bool)Call(lForm, "ProcessCmdKey", lMessage, Keys.Control | Keys.D2));
+            Assert.Equal("select top 1 dbname from t where id = 'x' or id = 'z'", lForm.SQL);
         }
 
         [Fact]
@@ -295,23 +278,32 @@ namespace SQLAdministration.Tests
         }
 
         [Fact]
-        public void PlainEditorSettingShowsThePresetSQLAndUndoSkipsTheBeatifiedState()
+        public void PlainEditorSettingShowsThePresetSQL()
         {
             SQLF lForm = Open("master", "N", "Select * from Items\r\nwhere 1=0");
             TextBox lPlain = Field<TextBox>(lForm, "SQLTB1");
             Assert.True(lPlain.Visible);
             Assert.Equal(new string[] { "Select * from Items", "where 1=0" }, lPlain.Lines);
+        }
 
-            // - SQL beatify pushes the text before and the text it made: one undo brings the text before back
-            UndoList lUndo = new UndoList();
-            lUndo.Push("select 1", 8);
-            lUndo.Push("SELECT 1;", 8);
-            Assert.Equal("select 1", lUndo.Pop("SELECT 1;", 8).UndoStr);
-            Assert.Equal("SELECT 1;", lUndo.UnPop("select 1", 8).UndoStr);
+        // - The formatter proxy's requests go to the stand-in started on a free port
+        private class FormatterRedirect : IWebRequestCreate
+        {
+            private string fUrl;
+
+            public FormatterRedirect(string aUrl)
+            {
+                fUrl = aUrl;
+            }
+
+            public WebRequest Create(Uri aUri)
+            {
+                return WebRequest.CreateHttp(fUrl);
+            }
         }
 
         [Fact]
-        public void FormatterClientGetsTheFormattedSQLOrTheSQLUnchanged()
+        public void BeatifyFormatsTheSQLWithUndoAndRedoOrSaysNothingWasFormatted()
         {
             int lPort = StandIn.FreePort();
             string lDll = Environment.GetEnvironmentVariable("FORMATTER_DLL") ?? Path.GetFullPath(Path.Combine(
@@ -323,17 +315,58 @@ namespace SQLAdministration.Tests
             try
             {
                 lProcess.StandardOutput.ReadLine();
-                // - (through reflection: the tests don't reference System.Web.Services, the client's base)
-                Type lType = typeof(SQLF).Assembly.GetType("SQLAdministration.SQLFormat.SQLFormatterWebService");
-                object lService = Activator.CreateInstance(lType);
-                lType.GetProperty("Url").SetValue(lService, "http://127.0.0.1:" + lPort + "/SQLFormatterWebService.asmx");
-                MethodInfo lBeautify = lType.GetMethod("beautifySql");
-                Assert.Equal("SELECT a,\n       b\nFROM   t\nWHERE  a = 'x';", lBeautify.Invoke(lService, new object[] { "tester", "mssql", "sql", "select a, b from t where a = 'x'", "" }));
-                Assert.Equal("selec a frm t", lBeautify.Invoke(lService, new object[] { "tester", "mssql", "sql", "selec a frm t", "" }));
+                // - The URL the window's proxy takes from the program's setting (through reflection: the tests don't reference
+                //   System.Web.Services, the proxy's base)
+                object lService = Activator.CreateInstance(typeof(SQLF).Assembly.GetType("SQLAdministration.SQLFormat.SQLFormatterWebService"));
+                WebRequest.RegisterPrefix((string)lService.GetType().GetProperty("Url").GetValue(lService),
+                    new FormatterRedirect("http://127.0.0.1:" + lPort + "/SQLFormatterWebService.asmx"));
+
+                SQLF lForm = Open("master", "Y", "select a, b from t where a = 'x'");
+                Call(lForm, "sQLBeatifyToolStripMenuItem_Click", null, EventArgs.Empty);
+                string lFormatted = "SELECT a,\n       b\nFROM   t\nWHERE  a = 'x';";
+                Assert.Equal(lFormatted, lForm.SQL);
+
+                // - SQL beatify pushes the text before and the text it made: undo brings the text before back (a second one
+                //   has nothing left to undo), redo the formatted text
+                Call(lForm, "undoToolStripMenuItem_Click", null, EventArgs.Empty);
+                Assert.Equal("select a, b from t where a = 'x'", lForm.SQL);
+                Call(lForm, "undoToolStripMenuItem_Click", null, EventArgs.Empty);
+                Assert.Equal("select a, b from t where a = 'x'", lForm.SQL);
+                Call(lForm, "redoToolStripMenuItem_Click", null, EventArgs.Empty);
+                Assert.Equal(lFormatted, lForm.SQL);
+
+                lForm.SQL = "selec a frm t";
+                Call(lForm, "sQLBeatifyToolStripMenuItem_Click", null, EventArgs.Empty);
+                Assert.Equal("--Nothing formatted (Check if SQL is valid)\r\nselec a frm t", lForm.SQL);
             }
             finally
             {
                 lProcess.Kill();
+            }
+        }
+
+        [Fact]
+        public void StartParametersOpenAnSQLWindowOnTheServerAndDatabase()
+        {
+            Params lParams = Program.fParams;
+            // - A start with the stand-in in the servers file and no saved session
+            FileUtils.SaveServers(new List<ServerItem> { new ServerItem(fStandIn.Server, StandIn.User, StandIn.Password) });
+            File.Delete(Path.Combine(Application.StartupPath, "Session.xml"));
+            try
+            {
+                Program.FullServerList = new DatabaseList();
+                Program.fParams = new Params(new string[] { "/SQL", "/S:" + fStandIn.Server, "-D=master" });
+                fMain = new MainForm();
+                fMain.Show();
+                SQLF lForm = fMain.MdiChildren.OfType<SQLF>().Single();
+                DBListCTL lList = Field<DBListCTL>(lForm, "dbListCTL");
+                Assert.Equal(fStandIn.Server, lList.server);
+                Assert.Equal(new string[] { "master" }, lList.DatabaselistView().SelectedItems.Cast<ListViewItem>().Select(c => c.Text).ToArray());
+            }
+            finally
+            {
+                Program.fParams = lParams;
+                File.Delete(FileUtils.GetServerFileName());
             }
         }
     }
