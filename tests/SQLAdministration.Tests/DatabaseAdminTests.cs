@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using SQLAdministration;
@@ -8,7 +10,8 @@ using Xunit;
 
 namespace SQLAdministration.Tests
 {
-    // Database administration: create, properties, attach, backup/restore and owner information, through the program's own classes.
+    // Database administration: create, drop (in its window), properties, attach, backup/restore and owner information,
+    // through the program's own classes.
     [Collection("standin")]
     public class DatabaseAdminTests
     {
@@ -30,6 +33,11 @@ namespace SQLAdministration.Tests
             return (T)aForm.Controls.Find(aName, true)[0];
         }
 
+        private static T Field<T>(object aObject, string aName)
+        {
+            return (T)aObject.GetType().GetField(aName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(aObject);
+        }
+
         private DatabaseD MakeD(DatabaseD.State aState)
         {
             DatabaseD lForm = new DatabaseD();
@@ -40,7 +48,8 @@ namespace SQLAdministration.Tests
             return lForm;
         }
 
-        // - DatabaseD shows an error in MessageInfoF (modal): close it and fail with its messages
+        // - DatabaseD and DatabaseFrm show an error in MessageInfoF (modal): close it and fail with its messages;
+        //   a question (a MessageBox, under Mono a modal Form too) is answered Yes
         private static void NoMessages(System.Action aAction)
         {
             string lShown = "";
@@ -54,6 +63,11 @@ namespace SQLAdministration.Tests
                         foreach (ListViewItem i in Ctl<ListView>(c, "MessageLV").Items)
                             lShown += i.SubItems[1].Text + "\n";
                         c.Close();
+                        return;
+                    }
+                    else if (c.Modal)
+                    {
+                        c.DialogResult = DialogResult.Yes;
                         return;
                     }
             };
@@ -105,7 +119,7 @@ namespace SQLAdministration.Tests
         }
 
         [Fact]
-        public void CreateFromDatabaseDValuesKeepsUnrestrictedAndRestrictedFiles()
+        public void CreateFromDatabaseDValuesKeepsUnrestrictedAndRestrictedFilesAndDropDeletesThem()
         {
             CreateDB("DBA_Create");
 
@@ -118,6 +132,36 @@ namespace SQLAdministration.Tests
             Assert.Equal("2", lDB.Logsize);
             Assert.Equal("20", lDB.Logmaxsize);
             Assert.True(File.Exists(fStandIn.Local(@"C:\DBAdmin\DBA_Create_data.mdf")));
+
+            // - Drop in the Database administration window as MainForm opens it for the server; its list is reloaded
+            //   from the servers file (saved with the stand-in), and selecting shows the owner information (pooled connections)
+            DatabaseList lServerList = Program.FullServerList;
+            FileUtils.SaveServers(new List<ServerItem> { Instance() });
+            Program.FullServerList = new DatabaseList();
+            Form lMain = new Form();
+            lMain.IsMdiContainer = true;
+            try
+            {
+                lMain.Show();
+                DatabaseFrm lForm = new DatabaseFrm();
+                lForm.Server = fStandIn.Server;
+                lForm.MdiParent = lMain;
+                lForm.Show();
+                ListView lList = Ctl<ListView>(lForm, "DBLV");
+                foreach (ListViewItem c in lList.Items)
+                    c.Selected = c.Text == "DBA_Create";
+                NoMessages(Field<ToolStripButton>(lForm, "Dropbtn").PerformClick);
+                Assert.False(File.Exists(fStandIn.Local(@"C:\DBAdmin\DBA_Create_data.mdf")));
+                Assert.NotEmpty(lList.Items);
+                foreach (ListViewItem c in lList.Items)
+                    Assert.NotEqual("DBA_Create", c.Text);
+            }
+            finally
+            {
+                lMain.Dispose();
+                Program.FullServerList = lServerList;
+                File.Delete(FileUtils.GetServerFileName());
+            }
         }
 
         [Fact]

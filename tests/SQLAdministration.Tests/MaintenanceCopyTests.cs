@@ -1,13 +1,17 @@
+using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
 using SQLAdministration;
 using SQLHelper;
 using Xunit;
 
 namespace SQLAdministration.Tests
 {
-    // Database maintenance (DBCleanup's calls of DatabaseHelper) and Database copy (DatabaseCopyF.CopyDatabase).
+    // Database maintenance (the DBCleanup window; its reindex and user SQLs through DatabaseHelper) and Database copy
+    // (DatabaseCopyF.CopyDatabase).
     [Collection("standin")]
     public class MaintenanceCopyTests
     {
@@ -42,6 +46,19 @@ namespace SQLAdministration.Tests
                 Exec(fStandIn.Server, aName, "insert into t (v) select v from t");
         }
 
+        private static T Field<T>(object aObject, string aName)
+        {
+            return (T)aObject.GetType().GetField(aName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(aObject);
+        }
+
+        // - Selects the database in the window's list (reloaded after each action) and clicks the button
+        private static void Click(DBCleanup aForm, string aButton, string aDatabase)
+        {
+            foreach (ListViewItem c in Field<DBListCTL>(aForm, "dbListCTL1").DatabaselistView().Items)
+                c.Selected = c.Text == aDatabase;
+            Field<ToolStripButton>(aForm, aButton).PerformClick();
+        }
+
         [Fact]
         public void ShrinkTruncateAndRemoveLogChangeTheDatabaseFiles()
         {
@@ -49,18 +66,41 @@ namespace SQLAdministration.Tests
             CreateDatabase("mct_maint", 12);
             Assert.True(DatabaseHelper.GetDBSize(s, u, p, "mct_maint", true) > 1);
 
-            Assert.Equal(1, DatabaseHelper.TruncateLog(s, u, p, "mct_maint"));
-            Assert.Equal(1, DatabaseHelper.GetDBSize(s, u, p, "mct_maint", true));
+            // - The Database maintenance window as MainForm opens it for the stand-in, the only server of the list
+            DatabaseList lServerList = Program.FullServerList;
+            Program.FullServerList = new DatabaseList();
+            typeof(DatabaseList).GetField("fServers", BindingFlags.NonPublic | BindingFlags.Instance)
+                .SetValue(Program.FullServerList, new List<ServerItem> { new ServerItem(s, u, p) });
+            ProgSettings.CheckUserFile();
+            Form lMain = new Form();
+            lMain.IsMdiContainer = true;
+            try
+            {
+                lMain.Show();
+                DBCleanup lForm = new DBCleanup();
+                lForm.Server = s;
+                lForm.MdiParent = lMain;
+                lForm.Show();
 
-            Assert.Equal(10, DatabaseHelper.GetDBSize(s, u, p, "mct_maint", false));
-            Assert.Equal(1, DatabaseHelper.ShrinkDatabase(s, u, p, "mct_maint"));
-            Assert.Equal(1, DatabaseHelper.GetDBSize(s, u, p, "mct_maint", false));
+                Click(lForm, "Truncatebtn", "mct_maint");
+                Assert.Equal(1, DatabaseHelper.GetDBSize(s, u, p, "mct_maint", true));
+                Click(lForm, "Shrinkbtn", "mct_maint");
+                Assert.Equal(1, DatabaseHelper.GetDBSize(s, u, p, "mct_maint", false));
+                Click(lForm, "RemoveLogbtn", "mct_maint");
+                Assert.True(File.Exists(fStandIn.Local(@"C:\MSSQL\mct_maint_log.ldf_")));
+                Assert.True(File.Exists(fStandIn.Local(@"C:\MSSQL\mct_maint_log.ldf")));
+                Assert.Equal(4096, Rows(s, "mct_maint"));
 
-            SqlConnection.ClearAllPools();
-            Assert.Equal(0, DatabaseHelper.RemoveLogFile(s, u, p, "mct_maint"));
-            Assert.True(File.Exists(fStandIn.Local(@"C:\MSSQL\mct_maint_log.ldf_")));
-            Assert.True(File.Exists(fStandIn.Local(@"C:\MSSQL\mct_maint_log.ldf")));
-            Assert.Equal(4096, Rows(s, "mct_maint"));
+                string lResults = "";
+                foreach (ListViewItem c in Field<ListView>(lForm, "ResultLV").Items)
+                    lResults += c.SubItems[3].Text + ";";
+                Assert.Equal("Log (MB): 1;Log (MB): 1;Log (MB): 0;", lResults);
+            }
+            finally
+            {
+                lMain.Dispose();
+                Program.FullServerList = lServerList;
+            }
         }
 
         [Fact]

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace SQLAdministration.Tests
 {
-    // The server tree's data against the SQL Server stand-in: databases with sizes and properties, create/alter/drop,
+    // The server tree's data against the SQL Server stand-in: databases with sizes and properties,
     // the server's files, user count and a refused login, through the program's own classes.
     [Collection("standin")]
     public class ServerTests
@@ -63,36 +63,6 @@ namespace SQLAdministration.Tests
             {
                 File.Delete(FileUtils.GetServerFileName());
             }
-        }
-
-        [Fact]
-        public void CreateAlterAndDrop()
-        {
-            Create("SrvAlter", "10");
-            Databasestructure lDb = new Databasestructure();
-            lDb.Server = new ServerItem(fStandIn.Server, StandIn.User, StandIn.Password);
-            lDb.Name = "SrvAlter";
-            lDb.GetDatabase();
-            Assert.Equal("3", lDb.Datasize);
-            Assert.Equal("10", lDb.Datamaxsize);
-            Assert.Equal("-1", lDb.Logmaxsize);
-            Assert.Equal("10%", lDb.Logfilegrowth);
-            Assert.True(File.Exists(fStandIn.Local(@"C:\MSSQL\SrvAlter_log.ldf")));
-
-            lDb.Datasize = "5";
-            lDb.Datamaxsize = "-1";
-            lDb.UpdateDatabase();
-            Databasestructure lRead = new Databasestructure();
-            lRead.Server = lDb.Server;
-            lRead.Name = "SrvAlter";
-            lRead.GetDatabase();
-            Assert.Equal("5", lRead.Datasize);
-            Assert.Equal("-1", lRead.Datamaxsize);
-
-            SqlConnection.ClearAllPools();
-            DatabaseHelper.DropDatabase(fStandIn.Server, StandIn.User, StandIn.Password, "SrvAlter");
-            Assert.DoesNotContain("SrvAlter", DatabaseHelper.Databases(fStandIn.Server, StandIn.User, StandIn.Password));
-            Assert.False(File.Exists(fStandIn.Local(@"C:\MSSQL\SrvAlter_data.mdf")));
         }
 
         [Fact]
