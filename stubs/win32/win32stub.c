@@ -1,5 +1,8 @@
 /* Stand-in for the Windows API calls of SQL administration (user32 and kernel32) under Mono on Linux.
-   Mapped by <dllmap> in the program's App.config; built with gcc by the build. */
+   Mapped by <dllmap> in the program's App.config; built with gcc by the build.
+   Left undone here: SendMessage answers 0, so the SQL window's line:column readout stays 1:1; and with
+   AllowOnlyOneCopy set a second copy of the program still starts on its own, because Mono shares no named
+   mutex between processes and no window message reaches the first copy. */
 #include <stdlib.h>
 #include <string.h>
 #include <stdint.h>
