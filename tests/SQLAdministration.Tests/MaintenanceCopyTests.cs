@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
@@ -68,15 +67,10 @@ namespace SQLAdministration.Tests
 
             // - The Database maintenance window as MainForm opens it for the stand-in, the only server of the list
             DatabaseList lServerList = Program.FullServerList;
-            Program.FullServerList = new DatabaseList();
-            typeof(DatabaseList).GetField("fServers", BindingFlags.NonPublic | BindingFlags.Instance)
-                .SetValue(Program.FullServerList, new List<ServerItem> { new ServerItem(s, u, p) });
             ProgSettings.CheckUserFile();
-            Form lMain = new Form();
-            lMain.IsMdiContainer = true;
+            Form lMain = fStandIn.MainWindow();
             try
             {
-                lMain.Show();
                 DBCleanup lForm = new DBCleanup();
                 lForm.Server = s;
                 lForm.MdiParent = lMain;

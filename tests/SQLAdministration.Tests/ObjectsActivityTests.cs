@@ -10,7 +10,7 @@ using Xunit;
 
 namespace SQLAdministration.Tests
 {
-    // Tables, Programmability, Search and User activity: what their windows read through DatabaseHelper and ProgSettings.
+    // Tables, Programmability and User activity through their windows; Search's queries through DatabaseHelper as its window calls them.
     [Collection("standin")]
     public class ObjectsActivityTests : IDisposable
     {
@@ -66,12 +66,7 @@ namespace SQLAdministration.Tests
         // - A window on the stand-in (the only server of the list) and the database, in an MDI main window, as MainForm opens it
         private T Open<T>(T aForm) where T : Form
         {
-            Program.FullServerList = new DatabaseList();
-            typeof(DatabaseList).GetField("fServers", BindingFlags.NonPublic | BindingFlags.Instance)
-                .SetValue(Program.FullServerList, new List<ServerItem> { new ServerItem(fStandIn.Server, StandIn.User, StandIn.Password) });
-            fMain = new Form();
-            fMain.IsMdiContainer = true;
-            fMain.Show();
+            fMain = fStandIn.MainWindow();
             aForm.MdiParent = fMain;
             aForm.GetType().GetProperty("Server").SetValue(aForm, fStandIn.Server);
             aForm.GetType().GetProperty("Database").SetValue(aForm, Db);

@@ -68,17 +68,10 @@ namespace SQLAdministration.Tests
         //   its SQL set before it is shown, like the Search window does
         private SQLF Open(string aDatabase, string aHighLight = "Y", string aSQL = "")
         {
-            ServerItem lServer = new ServerItem(fStandIn.Server, StandIn.User, StandIn.Password);
-            lServer.LoadDatabases(true);
-            Program.FullServerList = new DatabaseList();
-            typeof(DatabaseList).GetField("fServers", BindingFlags.NonPublic | BindingFlags.Instance)
-                .SetValue(Program.FullServerList, new List<ServerItem> { lServer });
             List<UserSettingsU.UserSetting> lSettings = UserSettingsU.GetUserSettingsList();
             UserSettingsU.SetUserSettingsKey(lSettings, "SQLUseSyntaxHighLight", aHighLight);
             UserSettingsU.SaveUserSettingslist(lSettings);
-            fMain = new Form();
-            fMain.IsMdiContainer = true;
-            fMain.Show();
+            fMain = fStandIn.MainWindow();
             SQLF lForm = new SQLF();
             lForm.MdiParent = fMain;
             lForm.Server = fStandIn.Server;

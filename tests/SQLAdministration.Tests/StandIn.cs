@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 namespace SQLAdministration.Tests
@@ -27,6 +30,18 @@ namespace SQLAdministration.Tests
         }
 
         public string Server { get { return "127.0.0.1," + Port; } }
+
+        // - An MDI main window like the program's, shown, with this stand-in the only server of the program's list
+        public Form MainWindow()
+        {
+            Program.FullServerList = new DatabaseList();
+            typeof(DatabaseList).GetField("fServers", BindingFlags.NonPublic | BindingFlags.Instance)
+                .SetValue(Program.FullServerList, new List<ServerItem> { new ServerItem(Server, User, Password) });
+            Form lMain = new Form();
+            lMain.IsMdiContainer = true;
+            lMain.Show();
+            return lMain;
+        }
 
         // - The drive root's folder of a server path such as C:\Data\x.mdf
         public string Local(string aServerPath)
