@@ -478,7 +478,7 @@ namespace SQLAdministration
 
       private void InfoGV_CellEnter(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
       {
-         if (InfoGV.SelectedCells.Count > 0)
+         if (InfoGV.SelectedCells.Count > 0 && e.RowIndex >= 0)
             desctb.Text = SQLHelper.DatabaseHelper.GetSyscomments(ServerCB.Text, vuser, vpw,
               DBCB.Text, InfoGV.Rows[e.RowIndex].Cells[1].Value.ToString());
       }

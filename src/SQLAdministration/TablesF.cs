@@ -139,6 +139,8 @@ namespace SQLAdministration
          {
             this.TablesLV.Items.Clear();
             this.FieldsLV.Items.Clear();
+            this.TriggersLV.Items.Clear();
+            this.triggertb.Text = "";
             if (this.ServerCB.Text.Length > 0 && this.DBCB.Text.Length > 0)
             {
                string[] lTables = SQLHelper.DatabaseHelper.GetTables(ServerCB.Text, vuser, vpw, DBCB.Text);

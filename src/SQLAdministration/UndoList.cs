@@ -26,7 +26,7 @@ namespace SQLAdministration
             fRedo.Clear();
         }
 
-        // - Undo: the last state that differs from the current one (SQL beatify pushes the state it made);
+        // - Undo: the last state that differs from the current one;
         //   the current one when there is nothing to undo
         public Undo Pop(string aCurrentText, int aCurrentSelStart)
         {

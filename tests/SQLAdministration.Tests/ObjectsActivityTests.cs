@@ -119,10 +119,12 @@ namespace SQLAdministration.Tests
             lTriggers.Items[0].Selected = true;
             Assert.EndsWith("WHERE CustomerId = 0 /* auditmarker */", Field<TextBox>(lForm, "triggertb").Text);
 
-            // - Refresh lists the tables again and no table's fields
+            // - Refresh lists the tables again and no table's fields or triggers
             Field<ToolStripButton>(lForm, "Refreshbtn").PerformClick();
             Assert.Equal("Customer;Orders;", Texts(lTables));
             Assert.Empty(lFields.Items);
+            Assert.Empty(lTriggers.Items);
+            Assert.Equal("", Field<TextBox>(lForm, "triggertb").Text);
         }
 
         [Fact]
@@ -138,6 +140,9 @@ namespace SQLAdministration.Tests
 
             // - A click on the object the list starts on (no cell entered) shows its text; entering another shows that one's
             typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lObjects, new object[] { new DataGridViewCellEventArgs(0, 0) });
+            Assert.Equal("CREATE FUNCTION CustomerCount() RETURNS int AS BEGIN RETURN (SELECT count(*) FROM Customer) END", lText.Text);
+            // - A click on a column header (.NET Framework's CellClick with row -1) shows nothing else
+            lForm.GetType().GetMethod("InfoGV_CellEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lForm, new object[] { lObjects, new DataGridViewCellEventArgs(0, -1) });
             Assert.Equal("CREATE FUNCTION CustomerCount() RETURNS int AS BEGIN RETURN (SELECT count(*) FROM Customer) END", lText.Text);
             lObjects.CurrentCell = lObjects.Rows[1].Cells[0];
             Assert.Equal("CREATE FUNCTION OrderCount() RETURNS int AS BEGIN RETURN (SELECT count(*) FROM Orders) END -- orders", lText.Text);

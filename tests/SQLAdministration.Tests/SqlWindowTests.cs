@@ -314,19 +314,29 @@ namespace SQLAdministration.Tests
                 WebRequest.RegisterPrefix((string)lService.GetType().GetProperty("Url").GetValue(lService),
                     new FormatterRedirect("http://127.0.0.1:" + lPort + "/SQLFormatterWebService.asmx"));
 
-                SQLF lForm = Open("master", "Y", "select a, b from t where a = 'x'");
+                // - In the plain editor: undo brings the text before back (a second one has nothing left to undo), redo the
+                //   formatted text with the editor's line ends
+                SQLF lForm = Open("master", "N", "select a, b from t where a = 'x'");
                 Call(lForm, "sQLBeatifyToolStripMenuItem_Click", null, EventArgs.Empty);
-                string lFormatted = "SELECT a,\n       b\nFROM   t\nWHERE  a = 'x';";
+                string lFormatted = "SELECT a,\r\n       b\r\nFROM   t\r\nWHERE  a = 'x';";
                 Assert.Equal(lFormatted, lForm.SQL);
-
-                // - SQL beatify pushes the text before and the text it made: undo brings the text before back (a second one
-                //   has nothing left to undo), redo the formatted text
                 Call(lForm, "undoToolStripMenuItem_Click", null, EventArgs.Empty);
                 Assert.Equal("select a, b from t where a = 'x'", lForm.SQL);
                 Call(lForm, "undoToolStripMenuItem_Click", null, EventArgs.Empty);
                 Assert.Equal("select a, b from t where a = 'x'", lForm.SQL);
                 Call(lForm, "redoToolStripMenuItem_Click", null, EventArgs.Empty);
                 Assert.Equal(lFormatted, lForm.SQL);
+
+                // - In the colouring editor, a selection: only it is formatted, and undo brings the whole text before back
+                Dispose();
+                lForm = Open("master", "Y", "select 1 select a, b from t where a = 'x'");
+                Field<RichTextBox>(lForm, "RichSQLTB").Select(9, 32);
+                Call(lForm, "sQLBeatifyToolStripMenuItem_Click", null, EventArgs.Empty);
+                Assert.Equal("select 1 " + lFormatted.Replace("\r\n", "\n"), lForm.SQL);
+                Call(lForm, "undoToolStripMenuItem_Click", null, EventArgs.Empty);
+                Assert.Equal("select 1 select a, b from t where a = 'x'", lForm.SQL);
+                Call(lForm, "redoToolStripMenuItem_Click", null, EventArgs.Empty);
+                Assert.Equal("select 1 " + lFormatted.Replace("\r\n", "\n"), lForm.SQL);
 
                 lForm.SQL = "selec a frm t";
                 Call(lForm, "sQLBeatifyToolStripMenuItem_Click", null, EventArgs.Empty);

@@ -1906,7 +1906,7 @@ namespace SQLAdministration
 					aselstart = SQLTB1.SelectionStart;
 				}
 
-				fUndoList.Push(aSQL,aselstart);
+				if (usertf) fUndoList.Push(RichSQLTB.Text,aselstart); else fUndoList.Push(SQLTB1.Text,aselstart);
 
 
 				SQLFormat.SQLFormatterWebService sf = new SQLAdministration.SQLFormat.SQLFormatterWebService();
@@ -1925,7 +1925,6 @@ namespace SQLAdministration
 						aSQL = aSQL.Replace("\n","\r\n");
 						aSQL = "--Nothing formatted (Check if SQL is valid)\r\n"+aSQL;
 					}
-					else fUndoList.Push(aSQL,aselstart);
 
 				}
 				catch(Exception sfe)
