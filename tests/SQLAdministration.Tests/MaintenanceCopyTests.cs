@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
@@ -9,8 +10,7 @@ using Xunit;
 
 namespace SQLAdministration.Tests
 {
-    // Database maintenance (the DBCleanup window; its reindex and user SQLs through DatabaseHelper) and Database copy
-    // (DatabaseCopyF.CopyDatabase).
+    // Database maintenance (the DBCleanup window) and Database copy (DatabaseCopyF.CopyDatabase).
     [Collection("standin")]
     public class MaintenanceCopyTests
     {
@@ -58,37 +58,24 @@ namespace SQLAdministration.Tests
             Field<ToolStripButton>(aForm, aButton).PerformClick();
         }
 
-        [Fact]
-        public void ShrinkTruncateAndRemoveLogChangeTheDatabaseFiles()
+        // - The Database maintenance window as MainForm opens it for the stand-in, the only server of the list: aTest on it,
+        //   then its results (action: result)
+        private string Maintenance(System.Action<DBCleanup> aTest)
         {
-            string s = fStandIn.Server, u = StandIn.User, p = StandIn.Password;
-            CreateDatabase("mct_maint", 12);
-            Assert.True(DatabaseHelper.GetDBSize(s, u, p, "mct_maint", true) > 1);
-
-            // - The Database maintenance window as MainForm opens it for the stand-in, the only server of the list
             DatabaseList lServerList = Program.FullServerList;
             ProgSettings.CheckUserFile();
             Form lMain = fStandIn.MainWindow();
             try
             {
                 DBCleanup lForm = new DBCleanup();
-                lForm.Server = s;
+                lForm.Server = fStandIn.Server;
                 lForm.MdiParent = lMain;
                 lForm.Show();
-
-                Click(lForm, "Truncatebtn", "mct_maint");
-                Assert.Equal(1, DatabaseHelper.GetDBSize(s, u, p, "mct_maint", true));
-                Click(lForm, "Shrinkbtn", "mct_maint");
-                Assert.Equal(1, DatabaseHelper.GetDBSize(s, u, p, "mct_maint", false));
-                Click(lForm, "RemoveLogbtn", "mct_maint");
-                Assert.True(File.Exists(fStandIn.Local(@"C:\MSSQL\mct_maint_log.ldf_")));
-                Assert.True(File.Exists(fStandIn.Local(@"C:\MSSQL\mct_maint_log.ldf")));
-                Assert.Equal(4096, Rows(s, "mct_maint"));
-
+                aTest(lForm);
                 string lResults = "";
                 foreach (ListViewItem c in Field<ListView>(lForm, "ResultLV").Items)
-                    lResults += c.SubItems[3].Text + ";";
-                Assert.Equal("Log (MB): 1;Log (MB): 1;Log (MB): 0;", lResults);
+                    lResults += c.SubItems[2].Text + ": " + c.SubItems[3].Text + ";";
+                return lResults;
             }
             finally
             {
@@ -98,25 +85,60 @@ namespace SQLAdministration.Tests
         }
 
         [Fact]
-        public void ReindexAndTheUserSQLsRunAndAnEditedUserSQLIsSaved()
+        public void ShrinkTruncateAndRemoveLogChangeTheDatabaseFiles()
         {
             string s = fStandIn.Server, u = StandIn.User, p = StandIn.Password;
+            CreateDatabase("mct_maint", 12);
+            Assert.True(DatabaseHelper.GetDBSize(s, u, p, "mct_maint", true) > 1);
+
+            Assert.Equal("Truncate log: Log (MB): 1;Shrink: Log (MB): 1;Remove log file: Log (MB): 0;", Maintenance(delegate(DBCleanup lForm)
+            {
+                Click(lForm, "Truncatebtn", "mct_maint");
+                Assert.Equal(1, DatabaseHelper.GetDBSize(s, u, p, "mct_maint", true));
+                Click(lForm, "Shrinkbtn", "mct_maint");
+                Assert.Equal(1, DatabaseHelper.GetDBSize(s, u, p, "mct_maint", false));
+                Click(lForm, "RemoveLogbtn", "mct_maint");
+                Assert.True(File.Exists(fStandIn.Local(@"C:\MSSQL\mct_maint_log.ldf_")));
+                Assert.True(File.Exists(fStandIn.Local(@"C:\MSSQL\mct_maint_log.ldf")));
+                Assert.Equal(4096, Rows(s, "mct_maint"));
+            }));
+        }
+
+        [Fact]
+        public void ReindexAndTheUserSQLsRunAndAnEditedUserSQLIsSaved()
+        {
             CreateDatabase("mct_sql", 4);
             ProgSettings.CheckUserFile();
-            ProgSettings.LastError = "";
-            foreach (string lTable in DatabaseHelper.GetTables(s, u, p, "mct_sql"))
-                DatabaseHelper.GetReIndexTable(s, u, p, "mct_sql", lTable);
-            Assert.Equal(0, DatabaseHelper.GetDatabaseSQL(s, u, p, "mct_sql", 1));
-            Assert.Equal(0, DatabaseHelper.GetDatabaseSQL(s, u, p, "mct_sql", 2));
-            Assert.Equal("", ProgSettings.LastError);
-
             string lName = ProgSettings.GetDatabaseSQLFunctionName(2), lSQL = ProgSettings.GetDatabaseSQL(2);
+            // - Edit asks for the user SQL's name, then its SQL: answered with these
+            Queue<string> lAnswers = new Queue<string>(new string[] { "Remove rows", "delete from t where id > 10" });
+            Timer lTimer = new Timer();
+            lTimer.Tick += delegate
+            {
+                foreach (Form c in Application.OpenForms)
+                    if (c.Text.StartsWith("Edit ") && c.Controls.Count == 4 && lAnswers.Count > 0)
+                    {
+                        c.Controls[1].Text = lAnswers.Dequeue();
+                        c.DialogResult = DialogResult.OK;
+                        return;
+                    }
+            };
             try
             {
-                ProgSettings.SaveUserSQL(2, "Remove rows", "delete from t where id > 10");
-                Assert.Equal("Remove rows", ProgSettings.GetDatabaseSQLFunctionName(2));
-                Assert.Equal(6, DatabaseHelper.GetDatabaseSQL(s, u, p, "mct_sql", 2));
-                Assert.Equal(10, Rows(s, "mct_sql"));
+                Assert.Equal("Reindex: Tables: 1;Checkpoint: Rows: 0;Remove rows: Rows: 6;", Maintenance(delegate(DBCleanup lForm)
+                {
+                    Click(lForm, "ReIndexbtn", "mct_sql");
+                    Click(lForm, "RunSQLbtn", "mct_sql");
+                    ToolStripComboBox lUserSQL = Field<ToolStripComboBox>(lForm, "UserSQLCB");
+                    lUserSQL.SelectedIndex = 1;
+                    lTimer.Start();
+                    Field<ToolStripButton>(lForm, "EditSQLbtn").PerformClick();
+                    lTimer.Stop();
+                    Assert.Equal("Remove rows", lUserSQL.Text);
+                    Click(lForm, "RunSQLbtn", "mct_sql");
+                }));
+                Assert.Equal(10, Rows(fStandIn.Server, "mct_sql"));
+                Assert.Equal("delete from t where id > 10", ProgSettings.GetDatabaseSQL(2));
             }
             finally
             {

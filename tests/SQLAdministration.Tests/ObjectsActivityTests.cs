@@ -1,16 +1,13 @@
 using System;
-using System.Collections;
-using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Reflection;
 using System.Windows.Forms;
 using SQLAdministration;
-using SQLHelper;
 using Xunit;
 
 namespace SQLAdministration.Tests
 {
-    // Tables, Programmability and User activity through their windows; Search's queries through DatabaseHelper as its window calls them.
+    // Tables, Programmability, Search and User activity through their windows.
     [Collection("standin")]
     public class ObjectsActivityTests : IDisposable
     {
@@ -34,6 +31,9 @@ namespace SQLAdministration.Tests
                 Run(Db, "INSERT INTO Orders (OrderId, OrderCustomer) VALUES (7, 1) INSERT INTO Orders (OrderId, OrderCustomer) VALUES (8, 1)");
                 Run(Db, "CREATE FUNCTION CustomerCount() RETURNS int AS BEGIN RETURN (SELECT count(*) FROM Customer) END");
                 Run(Db, "CREATE FUNCTION OrderCount() RETURNS int AS BEGIN RETURN (SELECT count(*) FROM Orders) END -- orders");
+                Run("master", "CREATE DATABASE " + Db + "2");
+                Run(Db + "2", "CREATE VIEW CustomerList AS SELECT 1 AS One");
+                Run(Db + "2", "CREATE VIEW OrderList AS SELECT 2 AS Two");
                 fCreated = true;
             }
         }
@@ -148,26 +148,39 @@ namespace SQLAdministration.Tests
             Assert.Equal("CREATE FUNCTION OrderCount() RETURNS int AS BEGIN RETURN (SELECT count(*) FROM Orders) END -- orders", lText.Text);
         }
 
-        [Fact]
-        public void ObjectSearchFindsTheViewAndTheFieldByPartOfItsName()
+        // - Searches as the user does: type, text, the search button; the result list once the search timer has run,
+        //   each row without its server and id
+        private static string Search(SearchF aForm, string aType, string aText)
         {
-            List<ProgrammabilityInfo> lViews = DatabaseHelper.GetProgrammabilityInfo(fStandIn.Server, StandIn.User, StandIn.Password, Db, "V");
-            Assert.NotNull(lViews.Find(delegate (ProgrammabilityInfo p) { return p.Name == "CustomerView"; }));
-
-            ArrayList lFields = DatabaseHelper.GetFieldinfo(fStandIn.Server, StandIn.User, StandIn.Password, Db, "tomerNa");
-            Assert.Single(lFields);
-            Assert.Equal("Customer.CustomerName", ((FieldInformation)lFields[0]).TableName + "." + ((FieldInformation)lFields[0]).FieldName);
-            ArrayList lTyped = DatabaseHelper.GetFieldTypeinfo(fStandIn.Server, StandIn.User, StandIn.Password, Db, "varch");
-            Assert.Single(lTyped);
+            Field<ComboBox>(aForm, "TypeCB").SelectedItem = aType;
+            Field<TextBox>(aForm, "SearchTB").Text = aText;
+            Field<ToolStripButton>(aForm, "toolStripButton1").PerformClick();
+            while (Field<Timer>(aForm, "SearchTimer").Enabled)
+                Application.DoEvents();
+            string lResult = "";
+            foreach (ListViewItem r in Field<ListView>(aForm, "ResultLV").Items)
+                for (int i = 1; i < r.SubItems.Count - 1; i++)
+                    lResult += r.SubItems[i].Text + (i < r.SubItems.Count - 2 ? "," : ";");
+            return lResult;
         }
 
         [Fact]
-        public void CommentSearchFindsTheTriggerByAWordInItsText()
+        public void SearchFindsByPartOfANameAndByAWordInATrailingCommentInTheChosenDatabases()
         {
-            List<ProgrammabilityInfo> lFound = DatabaseHelper.GetProgrammabilityInfoComments(fStandIn.Server, StandIn.User, StandIn.Password, Db, "auditmarker");
-            Assert.Single(lFound);
-            Assert.Equal("OrdersIns", lFound[0].Name);
-            Assert.Equal("TR", lFound[0].Type);
+            // - The Search window as MainForm opens it; the stand-in chosen in its server list and two of its databases
+            fMain = fStandIn.MainWindow();
+            SearchF lForm = new SearchF();
+            lForm.MdiParent = fMain;
+            lForm.Text = "Search";
+            lForm.Show();
+            DBListCTL lList = Field<DBListCTL>(lForm, "dbListCTL");
+            Field<ToolStripComboBox>(lList, "ServerCB").SelectedIndex = 0;
+            foreach (ListViewItem c in lList.DatabaselistView().Items)
+                c.Selected = c.Text.StartsWith(Db);
+
+            Assert.Equal(Db + ",CustomerView;" + Db + "2,CustomerList;", Search(lForm, "Type - View", "tomer"));
+            Assert.Equal(Db + ",Customer,CustomerName;", Search(lForm, "Field", "tomerNa"));
+            Assert.Equal(Db + ",Type - SQL DML trigger,OrdersIns;", Search(lForm, "Comments", "auditmarker"));
         }
 
         // - User activity on the database (or "(All)"): the connection's row, its current SQL once selected

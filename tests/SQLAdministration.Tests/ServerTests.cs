@@ -1,13 +1,14 @@
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.IO;
+using System.Windows.Forms;
 using SQLHelper;
 using Xunit;
 
 namespace SQLAdministration.Tests
 {
     // The server tree's data against the SQL Server stand-in: databases with sizes and properties,
-    // the server's files, user count and a refused login, through the program's own classes.
+    // the server's files, user count and a refused login, through the program's own classes; Servers (extended) on two servers.
     [Collection("standin")]
     public class ServerTests
     {
@@ -89,6 +90,56 @@ namespace SQLAdministration.Tests
             ServerItem lWrong = new ServerItem(fStandIn.Server, StandIn.User, "wrong");
             lWrong.LoadDatabases(true);
             Assert.Empty(lWrong.Databases);
+        }
+
+        private int DatabaseCount(string aServer)
+        {
+            using (SqlConnection lConn = DatabaseHelper.CreateConnection(aServer, StandIn.User, StandIn.Password, "master"))
+                return (int)DatabaseHelper.CreateCommand(lConn, "select count(*) from master..sysdatabases").ExecuteScalar();
+        }
+
+        [Fact]
+        public void ServersExtendedListsEachServersDatabasesAndDrives()
+        {
+            // - A second server with its own disk, with a drive D, and a database of its own
+            string lRoot = Path.Combine(Path.GetTempPath(), "standin-" + System.Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(lRoot, "D"));
+            int lPort = StandIn.FreePort();
+            System.Diagnostics.Process lSecond = StandIn.Start(lPort, lRoot);
+            DatabaseList lServerList = Program.FullServerList;
+            Form lMain = fStandIn.MainWindow();
+            try
+            {
+                string lOther = "127.0.0.1," + lPort;
+                Program.FullServerList.Servers.Add(new ServerItem(lOther, StandIn.User, StandIn.Password));
+                Create("SrvExt", "10");
+                using (SqlConnection lConn = DatabaseHelper.CreateConnection(lOther, StandIn.User, StandIn.Password, "master"))
+                    DatabaseHelper.CreateCommand(lConn, "create database OtherDb").ExecuteNonQuery();
+
+                // - As MainForm opens it from Surveillance
+                ExtServersF lForm = new ExtServersF();
+                lForm.MdiParent = lMain;
+                lForm.Text = "Servers (extended)";
+                lForm.Show();
+                ListView lServers = (ListView)lForm.Controls.Find("ServersLV", true)[0];
+                Assert.Equal(2, lServers.Items.Count);
+                string[] lServerNames = { fStandIn.Server, lOther };
+                for (int i = 0; i < 2; i++)
+                {
+                    ListViewItem.ListViewSubItemCollection r = lServers.Items[i].SubItems;
+                    Assert.Equal(new string[] { lServerNames[i], "Yes", "Yes", DatabaseCount(lServerNames[i]).ToString() },
+                        new string[] { r[0].Text, r[1].Text, r[2].Text, r[3].Text });
+                    Assert.Matches(i == 0 ? @"^C:\\ \d+$" : @"^C:\\ \d+, D:\\ \d+$", r[5].Text);
+                }
+                Assert.StartsWith("Server : " + fStandIn.Server, lForm.Controls.Find("InfoTB", true)[0].Text);
+            }
+            finally
+            {
+                lMain.Dispose();
+                Program.FullServerList = lServerList;
+                lSecond.Kill();
+                Directory.Delete(lRoot, true);
+            }
         }
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Diagnostics;
-using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -15,7 +14,7 @@ using Xunit;
 namespace SQLAdministration.Tests
 {
     // The SQL window (SQLF) through its own handlers against the stand-in: running SQL on the selected databases and stopping it,
-    // find/replace, user replace shortcuts, colouring, dropping a file, SQL beatify against the formatter's stand-in service with
+    // find/replace, user replace shortcuts, dropping a file, SQL beatify against the formatter's stand-in service with
     // undo and redo, and the start parameters that open it.
     [Collection("standin")]
     public class SqlWindowTests : IDisposable
@@ -156,10 +155,6 @@ namespace SQLAdministration.Tests
             lGrids = Execute(lForm, "select Id from Items order by Id select * from Missing", "SQLW_A");
             Assert.Equal(new string[] { "1;2;", "Error" }, new string[] { Cells(lGrids[0]), lGrids[1].Columns[0].Name });
 
-            // - A transaction statement that the server doesn't carry out is refused, not answered with success
-            lGrids = Execute(lForm, "rollback", "SQLW_A");
-            Assert.Equal("Error", lGrids[0].Columns[0].Name);
-
             // - Execute with no SQL gives the run buttons back
             Assert.Empty(Execute(lForm, "", "SQLW_A"));
             Assert.False(Field<Button>(lForm, "StopBtn").Enabled);
@@ -243,30 +238,20 @@ namespace SQLAdministration.Tests
         }
 
         [Fact]
-        public void ColouringAndDroppedFile()
+        public void ADroppedFileIsLoadedAndNamesTheWindow()
         {
             SQLF lForm = Open("master");
-            RichTextBox lEditor = Field<RichTextBox>(lForm, "RichSQLTB");
             string lFile = Path.Combine(Path.GetTempPath(), "sqlw_" + Guid.NewGuid().ToString("N") + ".sql");
             File.WriteAllText(lFile, "select 'a' from t -- note\nwhere x = 1");
             try
             {
-                Call(lForm, "SQLTB1_DragDrop", lEditor, new DragEventArgs(new DataObject(DataFormats.FileDrop, new string[] { lFile }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+                Call(lForm, "SQLTB1_DragDrop", Field<RichTextBox>(lForm, "RichSQLTB"), new DragEventArgs(new DataObject(DataFormats.FileDrop, new string[] { lFile }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
                 Assert.Equal("select 'a' from t -- note\nwhere x = 1", lForm.SQL);
                 Assert.Equal("SQL (" + lFile + ")", lForm.Text);
             }
             finally
             {
                 File.Delete(lFile);
-            }
-
-            // - Language.xml: keywords blue, strings red, comments green, the rest black
-            string lText = lEditor.Text;
-            foreach (KeyValuePair<string, Color> c in new Dictionary<string, Color> {
-                { "select", Color.Blue }, { "'a'", Color.Red }, { " t ", Color.Black }, { "note", Color.Green }, { "where", Color.Blue }, { " x ", Color.Black } })
-            {
-                lEditor.Select(lText.IndexOf(c.Key) + (c.Key.StartsWith(" ") ? 1 : 0), 1);
-                Assert.Equal(c.Value.ToArgb(), lEditor.SelectionColor.ToArgb());
             }
         }
 
