@@ -16,7 +16,7 @@ namespace SQLHelper
         // cmd1 GO cmd2 go cmd3 Go cmd4 GO etc   
         public static string[] SplitStringOnGo(string aSQL)
         {
-            string lSQLTmp = "";
+            List<string> lSQLTmp = new List<string>();
             string[] lSQLSplitted, lSQLTmpSplit;
             string s;
 
@@ -29,15 +29,13 @@ namespace SQLHelper
             foreach(string lSQL in lSQLTmpSplit)
             {
                 // Remove all GO's and CR/LF from end of line
-                s = lSQL.Replace("\r\ngo", "").Replace("\r\nGo", "").Replace("\r\nGO", "").Replace("\r\ngO", "");
+                s = lSQL.ToLower().EndsWith("\r\ngo") ? lSQL.Substring(0, lSQL.Length - 4) : lSQL;
                 if (s.Length > 0)
                 {
-                    if (lSQLTmp.Length > 0)
-                        lSQLTmp += '|';
-                    lSQLTmp += s;
+                    lSQLTmp.Add(s);
                 }
             }
-            return lSQLTmp.Split('|');
+            return lSQLTmp.ToArray();
         }
 
         // Update a database with a SQL text
@@ -63,7 +61,7 @@ namespace SQLHelper
                     string[] sStrings = lSQL.Split(new string[] {"go\r\n"}, StringSplitOptions.RemoveEmptyEntries);
                     foreach (string ls in sStrings)
                     {
-                        string lSQLCommand = ls.Replace("\r\ngo", "").Replace("\r\n", "");
+                        string lSQLCommand = (ls.EndsWith("\r\ngo") ? ls.Substring(0, ls.Length - 4) : ls).Trim();
                         if (lSQLCommand.Length > 0)
                         {
                             cmd.CommandText = lSQLCommand;
@@ -1193,6 +1191,7 @@ namespace SQLHelper
             }
             catch (Exception e)
             {
+                rand = false;
                 ProgSettings.WriteError(e.Message);
             }
 
@@ -1223,6 +1222,7 @@ namespace SQLHelper
             }
             catch (Exception e)
             {
+                rand = false;
                 ProgSettings.WriteError(e.Message);
             }
 
@@ -1355,7 +1355,7 @@ namespace SQLHelper
                 using (SqlConnection conn = CreateConnection(aserver, auser, apw, "master"))
                 {
                     string SQL = ProgSettings.GetCheckBackupFile();
-                    SQL = SQL.Replace("¤1", afilename);
+                    SQL = SQL.Replace("¤1", afilename.Replace("'", "''"));
 
                     SqlCommand cmd = CreateCommand(conn, SQL);
 
@@ -1393,7 +1393,7 @@ namespace SQLHelper
                 using (SqlConnection conn = CreateConnection(aserver, auser, apw, "master"))
                 {
                     string SQL = ProgSettings.GetCheckBackupFile();
-                    SQL = SQL.Replace("¤1", afilename);
+                    SQL = SQL.Replace("¤1", afilename.Replace("'", "''"));
 
                     SqlCommand cmd = CreateCommand(conn, SQL);
 
@@ -1461,8 +1461,9 @@ namespace SQLHelper
             {
 
                 string SQL = ProgSettings.GetDatabaseBackup();
-                SQL = SQL.Replace("¤1", adatabase);
-                SQL = SQL.Replace("¤2", afilename);
+                SQL = SQL.Replace("[¤1]", "[" + adatabase.Replace("]", "]]") + "]");
+                SQL = SQL.Replace("¤1", adatabase.Replace("'", "''"));
+                SQL = SQL.Replace("¤2", afilename.Replace("'", "''"));
 
                 SqlCommand cmd = CreateCommand(conn, SQL);
                 cmd.ExecuteNonQuery();
@@ -1488,12 +1489,12 @@ namespace SQLHelper
             {
 
                 string SQL = ProgSettings.GetDatabaseRestore();
-                SQL = SQL.Replace("¤1", adatabase);
-                SQL = SQL.Replace("¤2", afilename);
-                SQL = SQL.Replace("¤3", adataname);
-                SQL = SQL.Replace("¤4", adatafilename);
-                SQL = SQL.Replace("¤5", alogname);
-                SQL = SQL.Replace("¤6", alogfilename);
+                SQL = SQL.Replace("¤1", adatabase.Replace("]", "]]"));
+                SQL = SQL.Replace("¤2", afilename.Replace("'", "''"));
+                SQL = SQL.Replace("¤3", adataname.Replace("'", "''"));
+                SQL = SQL.Replace("¤4", adatafilename.Replace("'", "''"));
+                SQL = SQL.Replace("¤5", alogname.Replace("'", "''"));
+                SQL = SQL.Replace("¤6", alogfilename.Replace("'", "''"));
 
                 SqlCommand cmd = CreateCommand(conn, SQL);
                 cmd.ExecuteNonQuery();

@@ -118,7 +118,8 @@ namespace SQLAdministration
                     string lTarget = "\\\\" + DatabaseHelper.ServerName(aTo.Server, aTo.Username, aTo.Password).Split('\\')[0]
                         + "\\" + lRestore.Replace(':', '$');
                     Log("Copy to " + lTarget);
-                    DatabaseHelper.CopyFile(lBackup, lTarget, aFrom.Server, aFrom.Username, aFrom.Password);
+                    if (!DatabaseHelper.CopyFile(lBackup, lTarget, aFrom.Server, aFrom.Username, aFrom.Password))
+                        throw new Exception("Copy to " + lTarget + " failed");
                 }
                 Log("Restore of " + aNewName + " on " + aTo.Server + " to " + lFolder);
                 SqlConnection.ClearAllPools(); // a database restored over may hold none of our connections

@@ -62,7 +62,7 @@ namespace SQLAdministration
 
         public string FullFilename
         {
-            get { return SelectedPath + "\\" + Filename; }
+            get { return Filename.IndexOf('\\') < 0 ? SelectedPath + "\\" + Filename : Filename; }
         }
 
         public void Initialize()

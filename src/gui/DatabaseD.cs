@@ -171,9 +171,9 @@ namespace SQLAdministration
 
             if (browser.ShowDialog() == DialogResult.OK)
             {
-                Datapath.Text = browser.SelectedPath + "\\" + GetFilename(browser.SelectedPath, "_data", ".mdf");
-                if ( this.LogPath.Text.Equals("\\" + GetFilename(browser.SelectedPath, "_log", ".ldf") ))
-                    this.LogPath.Text = browser.SelectedPath + "\\" + GetFilename(browser.SelectedPath, "_log", ".ldf");
+                Datapath.Text = browser.SelectedPath + "\\" + GetFilename(Datapath.Text, "_data", ".mdf");
+                if ( this.LogPath.Text.Equals("\\" + GetFilename(LogPath.Text, "_log", ".ldf") ))
+                    this.LogPath.Text = browser.SelectedPath + "\\" + GetFilename(LogPath.Text, "_log", ".ldf");
             }
 
         }
@@ -188,9 +188,9 @@ namespace SQLAdministration
 
             if (browser.ShowDialog() == DialogResult.OK)
             {
-                LogPath.Text = browser.SelectedPath + "\\" + GetFilename(browser.SelectedPath, "_log", ".ldf");
-                if (this.Datapath.Text.Equals("\\" + GetFilename(browser.SelectedPath, "_data", ".mdf")) )
-                    this.Datapath.Text = browser.SelectedPath + "\\" + GetFilename(browser.SelectedPath, "_data", ".mdf");
+                LogPath.Text = browser.SelectedPath + "\\" + GetFilename(LogPath.Text, "_log", ".ldf");
+                if (this.Datapath.Text.Equals("\\" + GetFilename(Datapath.Text, "_data", ".mdf")) )
+                    this.Datapath.Text = browser.SelectedPath + "\\" + GetFilename(Datapath.Text, "_data", ".mdf");
             }
         }
 

@@ -223,7 +223,7 @@ namespace SQLAdministration.Tests
         {
             CreateDB("DBA_Backup");
             Exec("DBA_Backup", "create table Items (Id int, Name varchar(20)) insert into Items values (1, 'one') insert into Items values (2, 'two')");
-            string lFile = @"C:\DBAdmin\DBA_Backup.bak";
+            string lFile = @"C:\DBAdmin\DBA_Backup's copy.bak";
             ServerItem lInstance = Instance();
             ManualResetEvent lDone = new ManualResetEvent(false);
             System.Exception lError = null;

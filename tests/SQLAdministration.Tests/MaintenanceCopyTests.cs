@@ -111,7 +111,7 @@ namespace SQLAdministration.Tests
             ProgSettings.CheckUserFile();
             string lName = ProgSettings.GetDatabaseSQLFunctionName(2), lSQL = ProgSettings.GetDatabaseSQL(2);
             // - Edit asks for the user SQL's name, then its SQL: answered with these
-            Queue<string> lAnswers = new Queue<string>(new string[] { "Remove rows", "delete from t where id > 10" });
+            Queue<string> lAnswers = new Queue<string>(new string[] { "Remove rows", "delete from t\r\nwhere id > 10" });
             Timer lTimer = new Timer();
             lTimer.Tick += delegate
             {
@@ -138,7 +138,7 @@ namespace SQLAdministration.Tests
                     Click(lForm, "RunSQLbtn", "mct_sql");
                 }));
                 Assert.Equal(10, Rows(fStandIn.Server, "mct_sql"));
-                Assert.Equal("delete from t where id > 10", ProgSettings.GetDatabaseSQL(2));
+                Assert.Equal("delete from t\r\nwhere id > 10", ProgSettings.GetDatabaseSQL(2));
             }
             finally
             {
@@ -168,10 +168,15 @@ namespace SQLAdministration.Tests
                 using (SqlConnection lConn = DatabaseHelper.CreateConnection(lOther.Server, StandIn.User, StandIn.Password, "mct_copy2"))
                     Assert.Equal("row 17", DatabaseHelper.CreateCommand(lConn, "select v from t where id = 17").ExecuteScalar());
                 Assert.DoesNotContain("mct_copy2", DatabaseHelper.Databases(fStandIn.Server, StandIn.User, StandIn.Password));
+                lSecond.Kill();
+                lSecond.WaitForExit();
+                // - A copy on a server that no longer answers fails
+                Assert.False(DatabaseHelper.CopyFile(@"C:\MSSQL\a.bak", @"C:\MSSQL\b.bak", lOther.Server, StandIn.User, StandIn.Password));
             }
             finally
             {
-                lSecond.Kill();
+                if (!lSecond.HasExited)
+                    lSecond.Kill();
             }
         }
     }

@@ -896,7 +896,7 @@ namespace SQLAdministration
 			if(lNode != null)
 				lResult = lNode.InnerText;
 			if (lResult.Length > 0)
-				lResult = lResult.Replace("¤1", afile);
+				lResult = lResult.Replace("¤1", afile.Replace("'", "''"));
 			
 			return lResult;
 		}

@@ -81,12 +81,12 @@ namespace SQLAdministration
                 iThread.Server = _server.Server;
                 iThread.Database = _databasename;
                 string iSQL = ProgSettings.GetDatabaseRestore ();
-                iSQL = iSQL.Replace ("¤1", _databasename);
-                iSQL = iSQL.Replace ("¤2", _filename);
-                iSQL = iSQL.Replace ("¤3", _datafilename);
-                iSQL = iSQL.Replace ("¤4", _databasestructure.Datafilename);
-                iSQL = iSQL.Replace ("¤5", _logfilename);
-                iSQL = iSQL.Replace ("¤6", _databasestructure.Logfilename);
+                iSQL = iSQL.Replace ("¤1", _databasename.Replace ("]", "]]"));
+                iSQL = iSQL.Replace ("¤2", _filename.Replace ("'", "''"));
+                iSQL = iSQL.Replace ("¤3", _datafilename.Replace ("'", "''"));
+                iSQL = iSQL.Replace ("¤4", _databasestructure.Datafilename.Replace ("'", "''"));
+                iSQL = iSQL.Replace ("¤5", _logfilename.Replace ("'", "''"));
+                iSQL = iSQL.Replace ("¤6", _databasestructure.Logfilename.Replace ("'", "''"));
                 iThread.Timeout = 0;
                 iThread.Onlyexecute = true;
                 SqlConnection.ClearAllPools(); // - RESTORE needs the database without our pooled connections

@@ -40,12 +40,14 @@ namespace SQLAdministration
             {
                 SQLHelper.QueryThread iThread = new SQLHelper.QueryThread();
                 iThread.Name = "Backup";
-                iThread.OnDone += new SQLHelper.QueryThread.OnDoneEvent(OnDone);
+                if (OnDone != null) iThread.OnDone += new SQLHelper.QueryThread.OnDoneEvent(OnDone);
+                if (OnFinished != null) iThread.OnFinished += new SQLHelper.QueryThread.OnFinishedEvent(OnFinished);
                 iThread.Server = _server.Server;
                 iThread.Database = _databasename;
                 string iSQL = ProgSettings.GetDatabaseBackup ();
-                iSQL = iSQL.Replace ("¤1", _databasename);
-                iSQL = iSQL.Replace ("¤2", _filename);
+                iSQL = iSQL.Replace ("[¤1]", "[" + _databasename.Replace ("]", "]]") + "]");
+                iSQL = iSQL.Replace ("¤1", _databasename.Replace ("'", "''"));
+                iSQL = iSQL.Replace ("¤2", _filename.Replace ("'", "''"));
                 iThread.Timeout = 0;
                 iThread.Onlyexecute = true;
                 iThread.DoWork(iSQL, ProgSettings.GetConnectionString(_server.Server, "master", _server.Username, _server.Password));
