@@ -25,6 +25,7 @@ namespace SQLAdministration
         private void DoRefresh()
         {
             this.Cursor = Cursors.WaitCursor;
+            Refreshbtn.Enabled = false; // - no second refresh from the message loop of this one
             try
             {
                 ServersLV.Items.Clear();
@@ -65,6 +66,7 @@ namespace SQLAdministration
             }
             finally
             {
+                Refreshbtn.Enabled = true;
                 this.Cursor = Cursors.Default;
             }
         }

@@ -2,12 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net.NetworkInformation;
+using System.Security.Cryptography;
+using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 
 namespace SQLAdministration
 {
-    // The servers file: the servers the program administers, with their login.
+    // The servers file: the servers the program administers, with their login (the password protected for the Windows user).
     class FileUtils
     {
         public static string fOldserverFile = Application.CommonAppDataPath + "\\SQLAdmin\\Servers.xml";
@@ -29,7 +31,7 @@ namespace SQLAdministration
             doc.Load(fn);
             foreach (XmlNode eNode in doc.SelectNodes("/Servers/Server"))
             {
-                ServerItem lItem = new ServerItem(Attribute(eNode, "Name"), Attribute(eNode, "User"), Attribute(eNode, "Password"));
+                ServerItem lItem = new ServerItem(Attribute(eNode, "Name"), Attribute(eNode, "User"), Password(eNode));
                 lItem.FullAccess = !Attribute(eNode, "FullAccess").ToUpper().Equals("N");
                 lList.Add(lItem);
             }
@@ -42,6 +44,22 @@ namespace SQLAdministration
             return lAtt == null ? "" : lAtt.Value;
         }
 
+        // - A servers file from before holds the password in plain text; one protected for another user gives none
+        private static string Password(XmlNode aNode)
+        {
+            string lProtected = Attribute(aNode, "ProtectedPassword");
+            if (lProtected.Length == 0)
+                return Attribute(aNode, "Password");
+            try
+            {
+                return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(lProtected), null, DataProtectionScope.CurrentUser));
+            }
+            catch (CryptographicException)
+            {
+                return "";
+            }
+        }
+
         public static void SaveServers(List<ServerItem> aList)
         {
             XmlDocument doc = new XmlDocument();
@@ -51,7 +69,7 @@ namespace SQLAdministration
                 XmlElement lNode = doc.CreateElement("Server");
                 lNode.SetAttribute("Name", c.Server);
                 lNode.SetAttribute("User", c.Username);
-                lNode.SetAttribute("Password", c.Password);
+                lNode.SetAttribute("ProtectedPassword", Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(c.Password), null, DataProtectionScope.CurrentUser)));
                 lNode.SetAttribute("FullAccess", c.FullAccess ? "Y" : "N");
                 doc.DocumentElement.AppendChild(lNode);
             }

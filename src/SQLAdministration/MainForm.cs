@@ -821,6 +821,7 @@ namespace SQLAdministration
                                                         List<ISQLAdminServer> lServers = new List<ISQLAdminServer>();
                                                         List<ServerItem> lList;
                                                         lList = Program.FullServerList.Servers;
+                                                        if (lList != null)
                                                         foreach (ServerItem c in lList)
                                                         {
                                                             ISQLAdminServer lNextItem = (ISQLAdminServer)new ServerItem(c.Server, c.Username, c.Password);

@@ -85,6 +85,32 @@ namespace SQLAdministration.Tests
                 ListBox lList = (ListBox)lPluginForm.Controls[0].Controls[0];
                 Assert.Equal(new object[] { "127.0.0.1,1433 (sa)" }, lList.Items.Cast<object>().ToArray());
             }
+
+            // - With no servers configured (no servers file) the plug-in is handed none, and no error is shown
+            bool lShown = false;
+            Timer lTimer = new Timer();
+            lTimer.Interval = 200;
+            lTimer.Tick += delegate
+            {
+                foreach (Form c in Application.OpenForms)
+                    if (c.Modal)
+                    {
+                        lShown = true;
+                        c.Close();
+                        return;
+                    }
+            };
+            using (MainForm lForm = NewMainForm())
+            {
+                File.Delete(FileUtils.GetServerFileName());
+                typeof(DatabaseList).GetField("fServers", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Program.FullServerList, null);
+                lTimer.Start();
+                lForm.RefreshPlugins();
+                lTimer.Stop();
+                Assert.False(lShown);
+                Menu(lForm, "pluginsToolStripMenuItem").DropDownItems[0].PerformClick();
+                Assert.Empty(((ListBox)lForm.MdiChildren.OfType<PluginForm>().Single().Controls[0].Controls[0]).Items);
+            }
         }
 
         [Fact]

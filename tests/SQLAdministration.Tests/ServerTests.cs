@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using SQLHelper;
 using Xunit;
@@ -132,6 +133,16 @@ namespace SQLAdministration.Tests
                     Assert.Matches(i == 0 ? @"^C:\\ \d+$" : @"^C:\\ \d+, D:\\ \d+$", r[5].Text);
                 }
                 Assert.StartsWith("Server : " + fStandIn.Server, lForm.Controls.Find("InfoTB", true)[0].Text);
+
+                // - Refresh clicked again while a refresh runs (in its message loop) lists no server twice
+                //   (a click reaches only an enabled button; Mono's PerformClick doesn't ask)
+                ToolStripButton lRefresh = (ToolStripButton)typeof(ExtServersF).GetField("Refreshbtn", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(lForm);
+                Timer lClick = new Timer();
+                lClick.Interval = 1;
+                lClick.Tick += delegate { lClick.Stop(); if (lRefresh.Enabled) lRefresh.PerformClick(); };
+                lClick.Start();
+                lRefresh.PerformClick();
+                Assert.Equal(2, lServers.Items.Count);
             }
             finally
             {

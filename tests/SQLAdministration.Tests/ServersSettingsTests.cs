@@ -50,6 +50,7 @@ namespace SQLAdministration.Tests
                 List<ServerItem> lList = FileUtils.LoadServers(false);
                 Assert.Equal(2, lList.Count);
                 Assert.Equal("pw", FileUtils.FindServer(lList, "127.0.0.1,1").Password);
+                Assert.DoesNotContain("\"pw\"", File.ReadAllText(FileUtils.GetServerFileName()));
                 Assert.Equal("Trusted", FileUtils.FindServer(lList, "nosuchhost\\inst").Username);
                 Assert.False(FileUtils.FindServer(lList, "nosuchhost\\inst").FullAccess);
 
@@ -155,6 +156,8 @@ namespace SQLAdministration.Tests
                 string lCopy = Tools.AutoUpdate.GetUpdateFile(lFolder, AssemblyInfo.AssemblyTitle);
                 Assert.Contains("1.0.13.0", lCopy);
                 Assert.True(File.Exists(lCopy));
+                // - No update location: no update file
+                Assert.Equal("", Tools.AutoUpdate.GetUpdateFile(lFolder + "-missing", AssemblyInfo.AssemblyTitle));
             }
             finally
             {

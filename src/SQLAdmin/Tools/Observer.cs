@@ -14,9 +14,11 @@ namespace SQLAdministration {
         /// The observer to attach
         /// </param>
         public void Attach(Observer observer) {
-            // Check that this observer hasn't already been attached
-            if (_observers.IndexOf(observer) != -1)
+            // Check that this observer hasn't already been attached (and keep it, if a detach of it is postponed)
+            if (_observers.IndexOf(observer) != -1) {
+                _observersToDetach.Remove(observer);
                 return;
+            }
 
             // If we're currently not notifying, we can simply attach
             if (!_isNotifying) {
@@ -41,9 +43,11 @@ namespace SQLAdministration {
         /// </param>
         public void Detach(Observer observer) {
 
-            // If this subject doesn't have this observer, forget it
-            if (_observers.IndexOf(observer) == -1)
+            // If this subject doesn't have this observer, forget it (and a postponed attach of it)
+            if (_observers.IndexOf(observer) == -1) {
+                _observersToAttach.Remove(observer);
                 return;
+            }
 
             // If we're currently not notifying we can simply detach the observer
             if (!_isNotifying) {
@@ -70,6 +74,7 @@ namespace SQLAdministration {
         /// Custom data (a user defined object)
         /// </param>
         public void Notify(MessageType message, object data) {
+            bool lWasNotifying = _isNotifying;
             _isNotifying = true;
             try {
                 // Notify all observers
@@ -80,8 +85,11 @@ namespace SQLAdministration {
                 }
             }
             finally {
-                _isNotifying = false;
+                _isNotifying = lWasNotifying;
             }
+            // A notify from an observer's handler leaves the postponed attaches and detaches to the outer one
+            if (lWasNotifying)
+                return;
 
             // First attach any observers as requested
             foreach (Observer observer in _observersToAttach) {

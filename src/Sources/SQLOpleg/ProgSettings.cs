@@ -57,7 +57,7 @@ namespace SQLAdministration
 				lResult = lResult.Replace("¤1", aServer);
 				lResult = lResult.Replace("¤2", aDatabase);
 				lResult = lResult.Replace("¤3", aUser);
-				lResult = lResult.Replace("¤4", aPassword);
+				lResult = lResult.Replace("¤4", "\"" + aPassword.Replace("\"", "\"\"") + "\"");
 				lResult = lResult.Replace("¤5", aTimeout);
 			}
 
@@ -91,7 +91,7 @@ namespace SQLAdministration
 				lResult = lResult.Replace("¤1", aServer);
 				lResult = lResult.Replace("¤2", aDatabase);
 				lResult = lResult.Replace("¤3", aUser);
-				lResult = lResult.Replace("¤4", aPassword);
+				lResult = lResult.Replace("¤4", "\"" + aPassword.Replace("\"", "\"\"") + "\"");
 			}
 
 			return lResult;
@@ -126,7 +126,7 @@ namespace SQLAdministration
                             w.WriteLine(aErrorStr);
                         }
                     }
-
+                    else
                     using (var w = File.AppendText(fErrorFile))
                     {
                         w.WriteLine(aErrorStr);

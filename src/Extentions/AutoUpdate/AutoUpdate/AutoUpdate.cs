@@ -73,7 +73,7 @@ namespace Tools
         /// <returns>An <see cref="XmlDocument"/> object with the update information that was read from the file system</returns>
         private static XmlDocument GetInfoDocumentFile(string path)
         {
-            using (FileStream XmlReaderStream = new FileStream(path + '\\' + infoXml, FileMode.Open))
+            using (FileStream XmlReaderStream = new FileStream(path + '\\' + infoXml, FileMode.Open, FileAccess.Read))
             {
                 XmlDocument Document = new XmlDocument();
                 Document.XmlResolver = null;
@@ -125,7 +125,7 @@ namespace Tools
         private static int DownloadFileWeb(string updatePath, string downloadPath, Info info)
         {
             string url = updatePath + '/' + info.FileName;
-            string fullFilename = downloadPath + '\\' + info.FileName;
+            string fullFilename = downloadPath + '\\' + Path.GetFileName(info.FileName.Replace('\\', '/'));
 
             int iRead = 0;
 
@@ -165,7 +165,7 @@ namespace Tools
         private static int DownloadFileNetwork(string updatePath, string downloadPath, Info info)
         {
             string sourceFile = updatePath + '\\' + info.FileName;
-            string targetFile = downloadPath + '\\' + info.FileName;
+            string targetFile = downloadPath + '\\' + Path.GetFileName(info.FileName.Replace('\\', '/'));
 
             File.Copy(sourceFile, targetFile, true);
 
@@ -239,7 +239,8 @@ namespace Tools
                 XmlDocument document = GetInfoDocumentFile(updatePath);
                 info = GetInfo(document);
             }
-            string iFullfilenamename = Path.GetTempPath() + applicationName + @"\" + autoUpdate + @"\" + (info.Version + @"\" + info.FileName);
+            if (info == null) return "";
+            string iFullfilenamename = Path.GetTempPath() + applicationName + @"\" + autoUpdate + @"\" + (info.Version + @"\" + Path.GetFileName(info.FileName.Replace('\\', '/')));
             return iFullfilenamename;
 
         }
@@ -298,9 +299,9 @@ namespace Tools
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception e)
             {
-                throw new Exception("ToDo");
+                throw new Exception("Update from " + updatePath + " failed: " + e.Message, e);
             }
         }
     }
