@@ -158,6 +158,24 @@ namespace SQLAdministration.Tests
             // - Execute with no SQL gives the run buttons back
             Assert.Empty(Execute(lForm, "", "SQLW_A"));
             Assert.False(Field<Button>(lForm, "StopBtn").Enabled);
+
+            // - A click on a column header sorts by it: a bigint beyond the int range, a float in exponent notation
+            lGrids = Execute(lForm, "select cast(3000000000 as bigint) as n, 1e-10 as f union all select 1, 2e30 union all select -3000000000, 0.5", "SQLW_A");
+            Control lResult = lGrids[0];
+            while (!(lResult is SQLDBResult))
+                lResult = lResult.Parent;
+            Call(lResult, "DataGV_ColumnHeaderMouseClick", lGrids[0], new DataGridViewCellMouseEventArgs(1, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+            Assert.Equal("-3000000000,0.5;1,2E+30;3000000000,1E-10;", Cells(lGrids[0]));
+            Call(lResult, "DataGV_ColumnHeaderMouseClick", lGrids[0], new DataGridViewCellMouseEventArgs(2, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+            Assert.Equal("3000000000,1E-10;-3000000000,0.5;1,2E+30;", Cells(lGrids[0]));
+
+            // - The SQL history keeps the newest run SQL first and drops the oldest at its size
+            ContextMenuStrip lHistory = Field<ContextMenuStrip>(lForm, "SQLPM");
+            for (int i = 1; i <= 12; i++)
+                Call(lForm, "HandleSQLMenu", "select " + i);
+            Assert.Equal("select 12", lHistory.Items[0].Tag);
+            Assert.Equal("select 3", lHistory.Items[9].Tag);
+            Assert.Equal("FIXED", lHistory.Items[10].Tag);
         }
 
         [Fact]
@@ -222,6 +240,14 @@ namespace SQLAdministration.Tests
             }));
             Call(lForm, "replaceToolStripMenuItem_Click", null, EventArgs.Empty);
             Assert.Equal("select dbname from t where id = 'x' or id = 'y'", lForm.SQL);
+
+            // - Replace all with a text that holds the searched one ends (on a thread of its own: it used to search on forever)
+            Thread lReplaceAll = new Thread(delegate() { Call(lForm, "ff_OnReplaceAll", "dbname", "dbname, dbname", true); });
+            lReplaceAll.IsBackground = true;
+            lReplaceAll.Start();
+            Assert.True(lReplaceAll.Join(10000));
+            Assert.Equal("select dbname, dbname from t where id = 'x' or id = 'y'", lForm.SQL);
+            lForm.SQL = "select dbname from t where id = 'x' or id = 'y'";
 
             // - Ctrl+2 and Ctrl+0 replace all of their pair (ignoring case)
             UserReplaceU.SetReplaceKey(2, "SELECT", "select top 1");

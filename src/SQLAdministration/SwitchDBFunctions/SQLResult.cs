@@ -281,12 +281,12 @@ namespace SQLAdministration
 						lvi.SubItems.Add(NoRecs.ToString());
 
 						lvi = InfoLV.Items.Add("Open time");
-						lvi.SubItems.Add((vOpen - vStart).Milliseconds.ToString());
+						lvi.SubItems.Add((vOpen - vStart).TotalMilliseconds.ToString("0"));
 						lvi = InfoLV.Items.Add("Fetch time");
-						lvi.SubItems.Add((vEnd - vOpen).Milliseconds.ToString());
+						lvi.SubItems.Add((vEnd - vOpen).TotalMilliseconds.ToString("0"));
 						lvi = InfoLV.Items.Add("Total time");
-						lvi.SubItems.Add((vEnd - vStart).Milliseconds.ToString());
-						InfoGB.Text = "Info (Rows: " + NoRecs.ToString() + ", Open: " + (vOpen - vStart).Milliseconds + ", Total:" + (vEnd - vStart).Milliseconds + ")";
+						lvi.SubItems.Add((vEnd - vStart).TotalMilliseconds.ToString("0"));
+						InfoGB.Text = "Info (Rows: " + NoRecs.ToString() + ", Open: " + (vOpen - vStart).TotalMilliseconds.ToString("0") + ", Total:" + (vEnd - vStart).TotalMilliseconds.ToString("0") + ")";
 
 					}
 				}
@@ -432,12 +432,12 @@ namespace SQLAdministration
 				lvi.SubItems.Add(NoRecs.ToString());
 
 				lvi = InfoLV.Items.Add("Open time");
-				lvi.SubItems.Add((vOpen - vStart).Milliseconds.ToString());
+				lvi.SubItems.Add((vOpen - vStart).TotalMilliseconds.ToString("0"));
 				lvi = InfoLV.Items.Add("Fetch time");
-				lvi.SubItems.Add((vEnd - vOpen).Milliseconds.ToString());
+				lvi.SubItems.Add((vEnd - vOpen).TotalMilliseconds.ToString("0"));
 				lvi = InfoLV.Items.Add("Total time");
-				lvi.SubItems.Add((vEnd - vStart).Milliseconds.ToString());
-				InfoGB.Text = "Info (Rows: " + NoRecs.ToString() + ", Open: " + (vOpen - vStart).Milliseconds + ", Total:" + (vEnd - vStart).Milliseconds + ")";
+				lvi.SubItems.Add((vEnd - vStart).TotalMilliseconds.ToString("0"));
+				InfoGB.Text = "Info (Rows: " + NoRecs.ToString() + ", Open: " + (vOpen - vStart).TotalMilliseconds.ToString("0") + ", Total:" + (vEnd - vStart).TotalMilliseconds.ToString("0") + ")";
 
 			}
 

@@ -979,6 +979,7 @@ namespace SQLAdministration
 					SQLTB1.SelectedText = aReplaceValue;
 		
 				} 
+				vStartPos = fs.Startpos + aReplaceValue.Length; // - search on after the replacement
 				fs = DoSearch(aSearchValue,aIgnoreCase);
 				fLastReplace = aReplaceValue;
 			}
@@ -1004,6 +1005,7 @@ namespace SQLAdministration
 					SQLTB1.SelectedText = aReplaceValue;
 		
 				} 
+				vStartPos = fs.Startpos + aReplaceValue.Length;
 				fLastReplace = aReplaceValue;
 			}
 			else
@@ -1025,6 +1027,7 @@ namespace SQLAdministration
 						SQLTB1.SelectionLength = fs.Length;
 						SQLTB1.SelectedText = aReplaceValue;
 					} 
+					vStartPos = fs.Startpos + aReplaceValue.Length;
 					fLastReplace = aReplaceValue;
 				}
 			}
@@ -1143,7 +1146,7 @@ namespace SQLAdministration
 					asqlr.sql = fSQL;
 					asqlr.ExecuteWithReader(reader,dt,vStart);
 					Splitter splitter1 = new Splitter();
-					splitter1.Tag=aQueryThread.Database+"|"+(vResultNo*2+1).ToString();
+					splitter1.Tag=aQueryThread.Database+"|"+(vResultNo*2-1).ToString();
 					if (ShowInfoChk.Checked) asqlr.Height = 250; else asqlr.Height = 150; 
 					vResultlist.Add(asqlr);
 					vResultlist.Add(splitter1);
@@ -1173,7 +1176,7 @@ namespace SQLAdministration
 					asqlr.sql = fSQL;
 					asqlr.ExecuteWithReader(reader,dt,vStart);				
 					Splitter splitter1 = new Splitter();
-					splitter1.Tag=aQueryThread.Database+"|"+(vResultNo*2+1).ToString();
+					splitter1.Tag=aQueryThread.Database+"|"+(vResultNo*2-1).ToString();
 					if (ShowInfoChk.Checked) asqlr.Height = 250; else asqlr.Height = 150; 
 					vResultlist.Add(asqlr);
 					vResultlist.Add(splitter1);
@@ -1211,7 +1214,7 @@ namespace SQLAdministration
 				asqlr.OnRecordChanged += new SQLDBResult.OnRecordChangedEvent(aresult_OnRecordChanged);
 				asqlr.sql = fSQL;
 				Splitter splitter1 = new Splitter();
-				splitter1.Tag = aQueryThread.Database+"|"+(vResultNo*2+1).ToString();
+				splitter1.Tag = aQueryThread.Database+"|"+(vResultNo*2-1).ToString();
 				if (ShowInfoChk.Checked) asqlr.Height = 250; else asqlr.Height = 150; 
 				vResultlist.Add(asqlr);
 				vResultlist.Add(splitter1);
@@ -1411,7 +1414,7 @@ namespace SQLAdministration
 			if (SQLPM.Items.Count>=40)
 			{
 				
-				SQLPM.Items.Remove(SQLPM.Items[0]);
+				SQLPM.Items.Remove(SQLPM.Items[SQLPM.Items.IndexOf(toolStripMenuItem1) - 1]); // - the oldest, above the fixed items
 				
 			}
 
@@ -1673,7 +1676,7 @@ namespace SQLAdministration
 				CharPoint cp = CharPoint.Empty;
 
 
-				HandleRef href = new HandleRef(SQLTB1,SQLTB1.Handle);
+				HandleRef href = usertf ? new HandleRef(RichSQLTB,RichSQLTB.Handle) : new HandleRef(SQLTB1,SQLTB1.Handle);
 				int ai = (int)SendMessage( href,EM_LINEFROMCHAR,-1,0);
 				int i = (int)SendMessage(href,EM_GETSEL,0,0);
 				int c = i & 65535;
@@ -1727,7 +1730,7 @@ namespace SQLAdministration
 			if (saveFileDlg.ShowDialog()==DialogResult.OK)
 			{
 				TextWriter sw = new StreamWriter(saveFileDlg.FileName);
-				sw.Write( GetSQL());
+				sw.Write(usertf ? RichSQLTB.Text : SQLTB1.Text);
 				sw.Close();
 				fCurFileName = saveFileDlg.FileName;
 				if (usertf)RichSQLTB.Modified = false; else SQLTB1.Modified=false;
@@ -1746,7 +1749,7 @@ namespace SQLAdministration
 					if (saveFileDlg.ShowDialog()==DialogResult.OK)
 					{
 						TextWriter sw = new StreamWriter(saveFileDlg.FileName);
-						sw.Write( GetSQL());
+						sw.Write(usertf ? RichSQLTB.Text : SQLTB1.Text);
 						sw.Close();
 						if (usertf)RichSQLTB.Modified = false; else SQLTB1.Modified=false;
 						return 0;

@@ -318,24 +318,30 @@ namespace SQLAdministration
         {
             if (saveFileDlg.ShowDialog() == DialogResult.OK)
             {
-                TextWriter tw = new StreamWriter(saveFileDlg.FileName);
-
-                string s = "";
-                foreach (DataGridViewColumn tri in DataGV.Columns)
+                using (TextWriter tw = new StreamWriter(saveFileDlg.FileName))
                 {
-                    s = s + tri.Name + ",";
-                }
-                tw.WriteLine(s);
-                foreach (DataGridViewRow tri in DataGV.Rows)
-                {
-                    s = "";
-                    DataGridViewCellCollection cc = tri.Cells;
-                    foreach (DataGridViewCell tri2 in cc)
-                        s = s + tri2.Value.ToString() + ",";
 
+                    string s = "";
+                    foreach (DataGridViewColumn tri in DataGV.Columns)
+                    {
+                        s = s + tri.Name + ",";
+                    }
                     tw.WriteLine(s);
+                    foreach (DataGridViewRow tri in DataGV.Rows)
+                    {
+                        s = "";
+                        DataGridViewCellCollection cc = tri.Cells;
+                        foreach (DataGridViewCell tri2 in cc)
+                        {
+                            string v = tri2.Value.ToString();
+                            if (v.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) >= 0)
+                                v = "\"" + v.Replace("\"", "\"\"") + "\"";
+                            s = s + v + ",";
+                        }
+
+                        tw.WriteLine(s);
+                    }
                 }
-                tw.Close();
 
             }
         }
@@ -409,6 +415,7 @@ namespace SQLAdministration
 
                 // Try to sort based on the cells in the current column.
                 int CompareResult;
+                decimal dx, dy;
 
 
                 string x = DataGridViewRow1.Cells[fcolumn].Value.ToString();
@@ -447,7 +454,7 @@ namespace SQLAdministration
                                 CompareResult = 0;
                         }
                         else
-                            CompareResult = Convert.ToInt32(x) - Convert.ToInt32(y);
+                            CompareResult = Convert.ToInt64(x).CompareTo(Convert.ToInt64(y));
                     }
                     else if (fTag.Equals("4"))
                     {
@@ -460,8 +467,10 @@ namespace SQLAdministration
                             else
                                 CompareResult = 0;
                         }
-                        else
-                            CompareResult = Decimal.Compare(Convert.ToDecimal(x), Convert.ToDecimal(y));
+                        else if (Decimal.TryParse(x, out dx) && Decimal.TryParse(y, out dy))
+                            CompareResult = Decimal.Compare(dx, dy);
+                        else // - a Double in exponent notation
+                            CompareResult = Convert.ToDouble(x).CompareTo(Convert.ToDouble(y));
                     }
                     else
                         CompareResult = ObjectCompare.Compare(x, y);
