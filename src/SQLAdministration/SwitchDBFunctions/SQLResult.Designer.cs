@@ -148,7 +148,7 @@ namespace SQLAdministration
 			// 
 			// saveFileDlg
 			// 
-			this.saveFileDlg.DefaultExt = "*.txt";
+			this.saveFileDlg.DefaultExt = "txt";
 			this.saveFileDlg.Filter = "Text files|*.txt|All files|*.*";
 			this.saveFileDlg.RestoreDirectory = true;
 			this.saveFileDlg.Title = "Save file...";

@@ -504,22 +504,28 @@ namespace SQLAdministration
 		{
 			if (saveFileDlg.ShowDialog() == DialogResult.OK)
 			{
-				System.IO.TextWriter tw = new System.IO.StreamWriter(saveFileDlg.FileName);
-				string str = "";
-				foreach (ColumnHeader ch in ResultLV.Columns)
+				using (System.IO.TextWriter tw = new System.IO.StreamWriter(saveFileDlg.FileName))
 				{
-					str = str + ch.Text + ",";
-				}
-				tw.WriteLine(str);
-				foreach (ListViewItem lvi in ResultLV.Items)
-				{
-					str = "";
-					for (int i = 0; i < lvi.SubItems.Count; i++)
-						str = str + lvi.SubItems[i].Text + ",";
-
+					string str = "";
+					foreach (ColumnHeader ch in ResultLV.Columns)
+					{
+						str = str + ch.Text + ",";
+					}
 					tw.WriteLine(str);
+					foreach (ListViewItem lvi in ResultLV.Items)
+					{
+						str = "";
+						for (int i = 0; i < lvi.SubItems.Count; i++)
+						{
+							string v = lvi.SubItems[i].Text;
+							if (v.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) >= 0)
+								v = "\"" + v.Replace("\"", "\"\"") + "\"";
+							str = str + v + ",";
+						}
+
+						tw.WriteLine(str);
+					}
 				}
-				tw.Close();
 			}
 		}
 

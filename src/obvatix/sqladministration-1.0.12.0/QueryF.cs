@@ -708,7 +708,7 @@ namespace SQLAdministration
 			// 
 			// saveFileDlg
 			// 
-			this.saveFileDlg.DefaultExt = "*.sql";
+			this.saveFileDlg.DefaultExt = "sql";
 			this.saveFileDlg.Filter = "SQL files|*.sql|All files|*.*";
 			this.saveFileDlg.RestoreDirectory = true;
 			this.saveFileDlg.Title = "Save file...";
