@@ -186,6 +186,8 @@ namespace SQLAdministration
             _dbUser = dbuser;
             _dbPassword = dbpassword;
             ServerCB.Text = _server;
+            lvwColumnSorter = new ListViewColumnSorter();
+            DBLV.ListViewItemSorter = lvwColumnSorter;
             RefreshList();
         }
 

@@ -306,7 +306,7 @@ namespace SQLAdministration
       }
       private void timer2_Tick(object sender, System.EventArgs e)
       {
-         timer1.Enabled = false;
+         timer2.Enabled = false;
          Statuslbl.Text = "";
       }
 

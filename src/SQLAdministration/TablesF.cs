@@ -225,7 +225,7 @@ namespace SQLAdministration
             DataResult.database = DBCB.Text;
             DataResult.dbUser = vuser;
             DataResult.dbPassword = vpw;
-            DataResult.sql = "select * from " + TablesLV.SelectedItems[0].Text;
+            DataResult.sql = "select * from [" + TablesLV.SelectedItems[0].Text.Replace("]", "]]") + "]";
             DataResult.Execute();
          }
       }

@@ -125,6 +125,15 @@ namespace SQLAdministration.Tests
             Assert.Empty(lFields.Items);
             Assert.Empty(lTriggers.Items);
             Assert.Equal("", Field<TextBox>(lForm, "triggertb").Text);
+
+            // - A click on a column header of the data sorts by it: decimals less than one apart
+            Run(Db, "CREATE TABLE Prices (Price decimal(5,2) NULL) INSERT INTO Prices VALUES (1.4) INSERT INTO Prices VALUES (1.2) INSERT INTO Prices VALUES (1.3)");
+            Field<ToolStripButton>(lForm, "Refreshbtn").PerformClick();
+            lTables.Items[2].Selected = true;
+            lTabs.SelectedTab = Field<TabPage>(lForm, "Datatab");
+            typeof(SQLResult).GetMethod("ResultLV_ColumnClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(Field<SQLResult>(lForm, "DataResult"), new object[] { lData, new ColumnClickEventArgs(1) });
+            Assert.Equal("2,1.2;3,1.3;1,1.4;", Texts(lData));
         }
 
         [Fact]

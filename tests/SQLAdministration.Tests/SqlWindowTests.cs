@@ -376,6 +376,9 @@ namespace SQLAdministration.Tests
                 DBListCTL lList = Field<DBListCTL>(lForm, "dbListCTL");
                 Assert.Equal(fStandIn.Server, lList.server);
                 Assert.Equal(new string[] { "master" }, lList.DatabaselistView().SelectedItems.Cast<ListViewItem>().Select(c => c.Text).ToArray());
+                // - The list made for a server and its login lists the server's databases
+                using (DBListCTL lOwn = new DBListCTL(fStandIn.Server, StandIn.User, StandIn.Password))
+                    Assert.Contains("master", lOwn.DatabaselistView().Items.Cast<ListViewItem>().Select(c => c.Text));
             }
             finally
             {

@@ -814,7 +814,7 @@ namespace SQLAdministration
 			}
 			if (lResult.Length > 0)
 			{
-				lResult = lResult.Replace("¤1", aId);
+				lResult = lResult.Replace("¤1", aId.Replace("'", "''"));
 			}
 			return lResult;
 		}

@@ -46,6 +46,7 @@ public class ListViewColumnSorter : IComparer
 	public int Compare(object x, object y)
 	{
 		int compareResult;
+		decimal d1, d2;
 		ListViewItem listviewX, listviewY;
 
 		// Cast the objects to be compared to ListViewItem objects
@@ -81,7 +82,7 @@ public class ListViewColumnSorter : IComparer
                 else if (oTag.Equals("3"))
                 {
                     if (s1.Length > 0 && s2.Length > 0)
-                        compareResult = Convert.ToInt32(s1) - Convert.ToInt32(s2);
+                        compareResult = Convert.ToInt64(s1).CompareTo(Convert.ToInt64(s2));
                     else
                         if (s1.Length == 0 && s2.Length > 0)
                             compareResult = 1;
@@ -93,7 +94,8 @@ public class ListViewColumnSorter : IComparer
                 else if (oTag.Equals("4"))
                 {
                     if (s1.Length > 0 && s2.Length > 0)
-                        compareResult = Convert.ToInt32(Convert.ToDecimal(s1) - Convert.ToDecimal(s2));
+                        compareResult = Decimal.TryParse(s1, out d1) && Decimal.TryParse(s2, out d2) ? Decimal.Compare(d1, d2)
+                            : Convert.ToDouble(s1).CompareTo(Convert.ToDouble(s2)); // - a Double in exponent notation
                     else
                         if (s1.Length == 0 && s2.Length > 0)
                             compareResult = 1;
