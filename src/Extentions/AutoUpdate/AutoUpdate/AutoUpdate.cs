@@ -117,6 +117,15 @@ namespace Tools
         }
 
         /// <summary>
+        /// The name the update gets in the download folder: the file name alone, so that it stays in that folder
+        /// </summary>
+        /// <param name="info">An <see cref="Info"/> object that has information about the application update</param>
+        private static string LocalFileName(Info info)
+        {
+            return Path.GetFileName(info.FileName.Replace('\\', '/'));
+        }
+
+        /// <summary>
         /// Downloads the application files from the webservice on the local computer
         /// </summary>
         /// <param name="updatePath"></param>
@@ -125,7 +134,7 @@ namespace Tools
         private static int DownloadFileWeb(string updatePath, string downloadPath, Info info)
         {
             string url = updatePath + '/' + info.FileName;
-            string fullFilename = downloadPath + '\\' + Path.GetFileName(info.FileName.Replace('\\', '/'));
+            string fullFilename = downloadPath + '\\' + LocalFileName(info);
 
             int iRead = 0;
 
@@ -165,7 +174,7 @@ namespace Tools
         private static int DownloadFileNetwork(string updatePath, string downloadPath, Info info)
         {
             string sourceFile = updatePath + '\\' + info.FileName;
-            string targetFile = downloadPath + '\\' + Path.GetFileName(info.FileName.Replace('\\', '/'));
+            string targetFile = downloadPath + '\\' + LocalFileName(info);
 
             File.Copy(sourceFile, targetFile, true);
 
@@ -240,7 +249,7 @@ namespace Tools
                 info = GetInfo(document);
             }
             if (info == null) return "";
-            string iFullfilenamename = Path.GetTempPath() + applicationName + @"\" + autoUpdate + @"\" + (info.Version + @"\" + Path.GetFileName(info.FileName.Replace('\\', '/')));
+            string iFullfilenamename = Path.GetTempPath() + applicationName + @"\" + autoUpdate + @"\" + (info.Version + @"\" + LocalFileName(info));
             return iFullfilenamename;
 
         }
