@@ -160,7 +160,7 @@ namespace SQLAdministration
 
         #region user interface events
 
-        private void button2_Click(object sender, System.EventArgs e)
+        private void datapathbtn_Click(object sender, System.EventArgs e)
         {
             SQLPathD browser = new SQLPathD();
             browser.Text = "Select destination....";
@@ -178,7 +178,7 @@ namespace SQLAdministration
 
         }
 
-        private void button3_Click(object sender, System.EventArgs e)
+        private void logpathbtn_Click(object sender, System.EventArgs e)
         {
             SQLPathD browser = new SQLPathD();
             browser.Server = _server;
@@ -237,7 +237,7 @@ namespace SQLAdministration
 
         }
 
-        private void radioButton1_CheckedChanged(object sender, System.EventArgs e)
+        private void logmfsrfg_CheckedChanged(object sender, System.EventArgs e)
         {
             this.EnabledDisableLog();
         }
@@ -577,7 +577,7 @@ namespace SQLAdministration
 
         }
 
-        private void button2_Click_1(object sender, EventArgs e)
+        private void button2_Click(object sender, EventArgs e)
         {
             SQLPathD dlg = new SQLPathD();
             dlg.Text = "Select backupfile...";
@@ -817,7 +817,7 @@ namespace SQLAdministration
             this.logpathbtn.Text = "...";
             this.logpathbtn.TextAlign = System.Drawing.ContentAlignment.TopCenter;
             this.logpathbtn.UseVisualStyleBackColor = true;
-            this.logpathbtn.Click += new System.EventHandler(this.button3_Click);
+            this.logpathbtn.Click += new System.EventHandler(this.logpathbtn_Click);
             // 
             // datapathbtn
             // 
@@ -828,7 +828,7 @@ namespace SQLAdministration
             this.datapathbtn.Text = "...";
             this.datapathbtn.TextAlign = System.Drawing.ContentAlignment.TopCenter;
             this.datapathbtn.UseVisualStyleBackColor = true;
-            this.datapathbtn.Click += new System.EventHandler(this.button2_Click);
+            this.datapathbtn.Click += new System.EventHandler(this.datapathbtn_Click);
             // 
             // LogPath
             // 
@@ -1081,7 +1081,7 @@ namespace SQLAdministration
             this.logmfsrfg.TabStop = true;
             this.logmfsrfg.Text = "Restrict file growth (MB)";
             this.logmfsrfg.UseVisualStyleBackColor = true;
-            this.logmfsrfg.CheckedChanged += new System.EventHandler(this.radioButton1_CheckedChanged);
+            this.logmfsrfg.CheckedChanged += new System.EventHandler(this.logmfsrfg_CheckedChanged);
             // 
             // logmfsufg
             // 
@@ -1193,7 +1193,7 @@ namespace SQLAdministration
             this.button2.Text = "...";
             this.button2.TextAlign = System.Drawing.ContentAlignment.TopCenter;
             this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new System.EventHandler(this.button2_Click_1);
+            this.button2.Click += new System.EventHandler(this.button2_Click);
             // 
             // Restorefile
             // 

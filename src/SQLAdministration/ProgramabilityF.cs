@@ -156,7 +156,7 @@ namespace SQLAdministration
          }
       }
 
-      private void UserActivityF_Load(object sender, System.EventArgs e)
+      private void ProgramabilityF_Load(object sender, System.EventArgs e)
       {
          this.MdiParent.Cursor = System.Windows.Forms.Cursors.WaitCursor;
          try
@@ -273,7 +273,7 @@ namespace SQLAdministration
          }
       }
 
-      private void toolStripButton1_Click(object sender, System.EventArgs e)
+      private void Refreshbtn_Click(object sender, System.EventArgs e)
       {
          DoRefresh();
       }
@@ -456,7 +456,7 @@ namespace SQLAdministration
             ShowInfo();
          }
       }
-      private void TablesLV_SelectedIndexChanged(object sender, System.EventArgs e)
+      private void TypesLV_SelectedIndexChanged(object sender, System.EventArgs e)
       {
          if (TypesLV.SelectedItems.Count == 1)
             ShowType(TypesLV.SelectedItems[0].Text);
@@ -495,7 +495,7 @@ namespace SQLAdministration
          }
       }
 
-      private void toolStripButton1_Click_1(object sender, EventArgs e)
+      private void toolStripButton1_Click(object sender, EventArgs e)
       {
          ShowInfo();
       }
@@ -637,7 +637,7 @@ namespace SQLAdministration
          this.Refreshbtn.Size = new System.Drawing.Size(23, 22);
          this.Refreshbtn.Text = "toolStripButton1";
          this.Refreshbtn.ToolTipText = "Refresh";
-         this.Refreshbtn.Click += new System.EventHandler(this.toolStripButton1_Click);
+         this.Refreshbtn.Click += new System.EventHandler(this.Refreshbtn_Click);
          // 
          // timer1
          // 
@@ -770,7 +770,7 @@ namespace SQLAdministration
          this.toolStripButton1.Name = "toolStripButton1";
          this.toolStripButton1.Size = new System.Drawing.Size(23, 22);
          this.toolStripButton1.Text = "Apply";
-         this.toolStripButton1.Click += new System.EventHandler(this.toolStripButton1_Click_1);
+         this.toolStripButton1.Click += new System.EventHandler(this.toolStripButton1_Click);
          // 
          // TypesLV
          // 
@@ -786,7 +786,7 @@ namespace SQLAdministration
          this.TypesLV.TabIndex = 0;
          this.TypesLV.UseCompatibleStateImageBehavior = false;
          this.TypesLV.View = System.Windows.Forms.View.Details;
-         this.TypesLV.SelectedIndexChanged += new System.EventHandler(this.TablesLV_SelectedIndexChanged);
+         this.TypesLV.SelectedIndexChanged += new System.EventHandler(this.TypesLV_SelectedIndexChanged);
          // 
          // columnHeader1
          // 
@@ -805,7 +805,7 @@ namespace SQLAdministration
          this.Icon = ((System.Drawing.Icon)(recResources.GetObject("$this.Icon")));
          this.Name = "ProgramabilityF";
          this.Text = "Programmability";
-         this.Load += new System.EventHandler(this.UserActivityF_Load);
+         this.Load += new System.EventHandler(this.ProgramabilityF_Load);
          this.statusStrip1.ResumeLayout(false);
          this.statusStrip1.PerformLayout();
          this.toolStrip1.ResumeLayout(false);

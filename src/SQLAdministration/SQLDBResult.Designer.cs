@@ -281,7 +281,7 @@ namespace SQLAdministration
             this.Controls.Add(this.GB);
             this.Name = "SQLDBResult";
             this.Size = new System.Drawing.Size(404, 241);
-            this.Load += new System.EventHandler(this.SQLResult_Load);
+            this.Load += new System.EventHandler(this.SQLDBResult_Load);
             this.GB.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.DataGV)).EndInit();
             this.contextMenuStrip1.ResumeLayout(false);

@@ -304,7 +304,7 @@ namespace SQLAdministration
             return r;
 
         }
-        private void SQLResult_Load(object sender, EventArgs e)
+        private void SQLDBResult_Load(object sender, EventArgs e)
         {
 
         }

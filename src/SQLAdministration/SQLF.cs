@@ -212,7 +212,7 @@ namespace SQLAdministration
 			this.ButtonPnl.Name = "ButtonPnl";
 			this.ButtonPnl.Size = new System.Drawing.Size(542, 30);
 			this.ButtonPnl.TabIndex = 3;
-			this.ButtonPnl.DoubleClick += new System.EventHandler(this.panel1_DoubleClick);
+			this.ButtonPnl.DoubleClick += new System.EventHandler(this.ButtonPnl_DoubleClick);
 			// 
 			// button3
 			// 
@@ -222,7 +222,7 @@ namespace SQLAdministration
 			this.button3.TabIndex = 6;
 			this.button3.Text = "&T";
 			this.button3.UseVisualStyleBackColor = true;
-			this.button3.Click += new System.EventHandler(this.button3_Click_1);
+			this.button3.Click += new System.EventHandler(this.button3_Click);
 			// 
 			// checkBox1
 			// 
@@ -259,7 +259,7 @@ namespace SQLAdministration
 			this.Savebtn.Text = "&Save";
 			this.Savebtn.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.Savebtn.UseVisualStyleBackColor = true;
-			this.Savebtn.Click += new System.EventHandler(this.button3_Click);
+			this.Savebtn.Click += new System.EventHandler(this.Savebtn_Click);
 			// 
 			// Loadbtn
 			// 
@@ -272,7 +272,7 @@ namespace SQLAdministration
 			this.Loadbtn.Text = "&Load";
 			this.Loadbtn.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.Loadbtn.UseVisualStyleBackColor = true;
-			this.Loadbtn.Click += new System.EventHandler(this.button2_Click);
+			this.Loadbtn.Click += new System.EventHandler(this.Loadbtn_Click);
 			// 
 			// Executebtn
 			// 
@@ -286,7 +286,7 @@ namespace SQLAdministration
 			this.Executebtn.Text = "&Execute";
 			this.Executebtn.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.Executebtn.UseVisualStyleBackColor = true;
-			this.Executebtn.Click += new System.EventHandler(this.button1_Click);
+			this.Executebtn.Click += new System.EventHandler(this.Executebtn_Click);
 			// 
 			// StopBtn
 			// 
@@ -301,7 +301,7 @@ namespace SQLAdministration
 			this.StopBtn.Text = "St&op";
 			this.StopBtn.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.StopBtn.UseVisualStyleBackColor = true;
-			this.StopBtn.Click += new System.EventHandler(this.button2_Click_1);
+			this.StopBtn.Click += new System.EventHandler(this.StopBtn_Click);
 			// 
 			// SQLControl
 			// 
@@ -317,7 +317,7 @@ namespace SQLAdministration
 			this.SQLControl.SelectedIndex = 0;
 			this.SQLControl.Size = new System.Drawing.Size(542, 318);
 			this.SQLControl.TabIndex = 1;
-			this.SQLControl.SelectedIndexChanged += new System.EventHandler(this.tabControl1_SelectedIndexChanged);
+			this.SQLControl.SelectedIndexChanged += new System.EventHandler(this.SQLControl_SelectedIndexChanged);
 			// 
 			// SQLPM
 			// 
@@ -378,7 +378,7 @@ namespace SQLAdministration
 			this.runToolStripMenuItem.Size = new System.Drawing.Size(222, 22);
 			this.runToolStripMenuItem.Tag = "FIXED";
 			this.runToolStripMenuItem.Text = "Run";
-			this.runToolStripMenuItem.Click += new System.EventHandler(this.button1_Click);
+			this.runToolStripMenuItem.Click += new System.EventHandler(this.Executebtn_Click);
 			// 
 			// stopToolStripMenuItem
 			// 
@@ -389,7 +389,7 @@ namespace SQLAdministration
 			this.stopToolStripMenuItem.Size = new System.Drawing.Size(222, 22);
 			this.stopToolStripMenuItem.Tag = "FIXED";
 			this.stopToolStripMenuItem.Text = "Stop";
-			this.stopToolStripMenuItem.Click += new System.EventHandler(this.button2_Click_1);
+			this.stopToolStripMenuItem.Click += new System.EventHandler(this.StopBtn_Click);
 			// 
 			// sQLBeatifyToolStripMenuItem
 			// 
@@ -1351,7 +1351,7 @@ namespace SQLAdministration
 		}
 
 
-		private void button1_Click(object sender, System.EventArgs e)
+		private void Executebtn_Click(object sender, System.EventArgs e)
 		{
 			if (dbListCTL.DatabaselistView().SelectedItems.Count>0)
 			{
@@ -1626,7 +1626,7 @@ namespace SQLAdministration
 		{
 			if (e.KeyCode == Keys.F5 && e.Control==false && e.Alt==false && e.Shift==false)
 			{
-				button1_Click(sender,e);
+				Executebtn_Click(sender,e);
 			}			
 		}
 
@@ -1634,7 +1634,7 @@ namespace SQLAdministration
 		{
 			if (e.KeyCode == Keys.E && e.Control && !e.Alt  && !e.Shift )
 			{
-				button1_Click(sender, e);
+				Executebtn_Click(sender, e);
 			}
 
 		}
@@ -1724,7 +1724,7 @@ namespace SQLAdministration
 			}
 		}
 
-		private void button3_Click(object sender, System.EventArgs e)
+		private void Savebtn_Click(object sender, System.EventArgs e)
 		{
 			saveFileDlg.FileName=fCurFileName;
 			if (saveFileDlg.ShowDialog()==DialogResult.OK)
@@ -1808,7 +1808,7 @@ namespace SQLAdministration
 			RichSQLTB.Select(ss,0);
 		}
 
-		private void button2_Click(object sender, System.EventArgs e)
+		private void Loadbtn_Click(object sender, System.EventArgs e)
 		{
 			bool canload=true;
 			if (SQLTB1.Modified || RichSQLTB.Modified)
@@ -1827,7 +1827,7 @@ namespace SQLAdministration
 
 		string fCurFileName="";
 
-		private void tabControl1_SelectedIndexChanged(object sender, System.EventArgs e)
+		private void SQLControl_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			if (SQLControl.SelectedTab == ResultTab)
 			{
@@ -1873,7 +1873,7 @@ namespace SQLAdministration
 			}
 		}
 
-		private void button3_Click_1(object sender, System.EventArgs e)
+		private void button3_Click(object sender, System.EventArgs e)
 		{
 			if (SQLControl.SelectedTab == SQLTP)
 			{
@@ -2104,7 +2104,7 @@ namespace SQLAdministration
 			if (RichSQLTB.ZoomFactor > 1) RichSQLTB.ZoomFactor = RichSQLTB.ZoomFactor - 1;
 		}
 
-		private void panel1_DoubleClick(object sender, System.EventArgs e)
+		private void ButtonPnl_DoubleClick(object sender, System.EventArgs e)
 		{
 			string asql = GetSQL();
 			usertf = !usertf;
@@ -2114,7 +2114,7 @@ namespace SQLAdministration
 			SetSQL(asql);		
 		}
 
-		private void button2_Click_1(object sender, System.EventArgs e)
+		private void StopBtn_Click(object sender, System.EventArgs e)
 		{
 			if (QueryThreads != null && StopBtn.Visible)
 			{

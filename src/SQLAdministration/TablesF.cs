@@ -161,7 +161,7 @@ namespace SQLAdministration
          }
       }
 
-      private void toolStripButton1_Click(object sender, System.EventArgs e)
+      private void Refreshbtn_Click(object sender, System.EventArgs e)
       {
          DoRefresh();
       }

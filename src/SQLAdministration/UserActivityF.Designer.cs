@@ -99,7 +99,7 @@ namespace SQLAdministration
          this.Refreshbtn.Size = new System.Drawing.Size(50, 22);
          this.Refreshbtn.Text = "Refresh";
          this.Refreshbtn.ToolTipText = "Refresh";
-         this.Refreshbtn.Click += new System.EventHandler(this.toolStripButton1_Click);
+         this.Refreshbtn.Click += new System.EventHandler(this.Refreshbtn_Click);
          // 
          // UserLV
          // 

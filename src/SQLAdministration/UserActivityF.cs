@@ -138,7 +138,7 @@ namespace SQLAdministration
          }
       }
 
-      private void toolStripButton1_Click(object sender, System.EventArgs e)
+      private void Refreshbtn_Click(object sender, System.EventArgs e)
       {
          DoRefresh();
       }

@@ -86,7 +86,7 @@ namespace SQLAdministration.Tests
             foreach (ListViewItem c in Field<DBListCTL>(aForm, "dbListCTL").DatabaselistView().Items)
                 c.Selected = Array.IndexOf(aDatabases, c.Text) >= 0;
             aForm.SQL = aSQL;
-            Call(aForm, "button1_Click", null, EventArgs.Empty);
+            Call(aForm, "Executebtn_Click", null, EventArgs.Empty);
         }
 
         // - The window's messages pumped until aDone, for 10 s at the most
@@ -189,7 +189,7 @@ namespace SQLAdministration.Tests
             Assert.False(Field<Button>(lForm, "Executebtn").Enabled);
             Assert.True(Field<Button>(lForm, "StopBtn").Enabled);
 
-            Call(lForm, "button2_Click_1", null, EventArgs.Empty);
+            Call(lForm, "StopBtn_Click", null, EventArgs.Empty);
             Assert.True(Field<Button>(lForm, "Executebtn").Enabled);
             Assert.False(Field<Button>(lForm, "StopBtn").Enabled);
             Assert.True(Wait(() => Convert.ToInt32(Exec("master", lWaiting)) == 0));
