@@ -98,7 +98,7 @@ namespace SQLAdministration
             this.toolStripButton7 = new System.Windows.Forms.ToolStripButton();
             this.serverpanel = new System.Windows.Forms.Panel();
             this.serverTV = new System.Windows.Forms.TreeView();
-            this.MenuStrip = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.ServerTVPM = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.manageServersToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.refreshToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.imageList1 = new System.Windows.Forms.ImageList(this.components);
@@ -133,7 +133,7 @@ namespace SQLAdministration
             this.menuStrip1.SuspendLayout();
             this.toolStrip1.SuspendLayout();
             this.serverpanel.SuspendLayout();
-            this.MenuStrip.SuspendLayout();
+            this.ServerTVPM.SuspendLayout();
             this.ServerPM.SuspendLayout();
             this.DBPM.SuspendLayout();
             this.SuspendLayout();
@@ -707,7 +707,7 @@ namespace SQLAdministration
             // 
             // serverTV
             // 
-            this.serverTV.ContextMenuStrip = this.MenuStrip;
+            this.serverTV.ContextMenuStrip = this.ServerTVPM;
             this.serverTV.Dock = System.Windows.Forms.DockStyle.Fill;
             this.serverTV.HideSelection = false;
             this.serverTV.ImageIndex = 0;
@@ -727,13 +727,13 @@ namespace SQLAdministration
             this.serverTV.TabIndex = 1;
             this.serverTV.MouseDown += new System.Windows.Forms.MouseEventHandler(this.serverTV_MouseDown);
             // 
-            // MenuStrip
+            // ServerTVPM
             // 
-            this.MenuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.ServerTVPM.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.manageServersToolStripMenuItem,
             this.refreshToolStripMenuItem});
-            this.MenuStrip.Name = "MenuStrip";
-            this.MenuStrip.Size = new System.Drawing.Size(163, 48);
+            this.ServerTVPM.Name = "ServerTVPM";
+            this.ServerTVPM.Size = new System.Drawing.Size(163, 48);
             // 
             // manageServersToolStripMenuItem
             // 
@@ -1002,7 +1002,7 @@ namespace SQLAdministration
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
             this.serverpanel.ResumeLayout(false);
-            this.MenuStrip.ResumeLayout(false);
+            this.ServerTVPM.ResumeLayout(false);
             this.ServerPM.ResumeLayout(false);
             this.DBPM.ResumeLayout(false);
             this.ResumeLayout(false);
@@ -1045,7 +1045,7 @@ namespace SQLAdministration
         private System.Windows.Forms.ToolStripMenuItem serverinfoToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem3;
         private System.Windows.Forms.ToolStripSeparator toolStripMenuItem4;
-        private System.Windows.Forms.ContextMenuStrip MenuStrip;
+        private System.Windows.Forms.ContextMenuStrip ServerTVPM;
         private System.Windows.Forms.ToolStripMenuItem manageServersToolStripMenuItem;
         private System.Windows.Forms.TreeView serverTV;
         private System.Windows.Forms.ToolStripMenuItem sQLToolStripMenuItem2;

@@ -106,10 +106,10 @@ namespace SQLAdministration
             //ignorer System.Data.SqlTypes.SqlNullValueException
             var sqlNullValueException = "Data is Null. This method or property cannot be called on Null values.";
             var objectNameException = "Invalid object name 'SQLAdministration'.";
-            var emptyArray = "";
+            var emptyError = "";
             if (!aErrorStr.Equals(sqlNullValueException) &&
                 !aErrorStr.Equals(objectNameException) &&
-                !aErrorStr.Equals(emptyArray))
+                !aErrorStr.Equals(emptyError))
             {
                     LastError = aErrorStr;
                     if (File.Exists(fErrorFile))
@@ -193,10 +193,10 @@ namespace SQLAdministration
 		{
 			if (File.Exists(anewfile))
 			{
-				string lnewserverFile = GetUserFileName();
-				if (File.Exists(lnewserverFile))
-					File.Delete(lnewserverFile);
-				File.Copy(anewfile, lnewserverFile);
+				string lUserFile = GetUserFileName();
+				if (File.Exists(lUserFile))
+					File.Delete(lUserFile);
+				File.Copy(anewfile, lUserFile);
 			}
 		}
 		
@@ -684,7 +684,7 @@ namespace SQLAdministration
 			return lResult;
 		}
 
-		public static string GetDatabaseFieldSQL(string table)
+		public static string GetDatabaseFieldSQL(string afield)
 		{
 			string lResult = "dd null, '%¤1%'";
 			
@@ -698,7 +698,7 @@ namespace SQLAdministration
 				lResult = lNode.InnerText;
 			}
 			if (lResult.Length > 0)
-				lResult = lResult.Replace("¤1", table);
+				lResult = lResult.Replace("¤1", afield);
 			return lResult;
 		}
 		public static string GetDatabasePropertySQL(string adatabase, string aproperty)
@@ -722,7 +722,7 @@ namespace SQLAdministration
 			return lResult;
 		}
 
-		public static string GetDatabaseFieldTypeSQL(string table)
+		public static string GetDatabaseFieldTypeSQL(string afieldtype)
 		{
 			string lResult = "dd null, '%¤1%'";
 			
@@ -736,10 +736,10 @@ namespace SQLAdministration
 				lResult = lNode.InnerText;
 			}
 			if (lResult.Length > 0)
-				lResult = lResult.Replace("¤1", table);
+				lResult = lResult.Replace("¤1", afieldtype);
 			return lResult;
 		}
-		public static string GetDatabaseTableDescSQL(string field)
+		public static string GetDatabaseTableDescSQL(string atable)
 		{
 			string lResult = "SELECT Name, UserType, BaseType, Length,TableName FROM   (SELECT CONVERT(VARCHAR(30), O.NAME) AS TableName,CONVERT(VARCHAR, C.NAME) AS Name, CONVERT(CHAR(20), T.Name) AS UserType, CONVERT(CHAR(20), B.Name) AS BaseType, C.Length, C.ColId FROM   SysObjects      O (NOLOCK) JOIN SysColumns C (NOLOCK) ON (O.Id = C.Id)        JOIN SysTypes   T (NOLOCK) ON (C.xUserType = T.xUserType)         JOIN SysTypes   B (NOLOCK) ON (B.xUsertype = C.xType)  WHERE  O.Name LIKE '¤1'     AND  O.Type = '¤2'      )  AS R ORDER BY ColId";
 			
@@ -754,7 +754,7 @@ namespace SQLAdministration
 			}
 			if (lResult.Length > 0)
 			{
-				lResult = lResult.Replace("¤1", field);
+				lResult = lResult.Replace("¤1", atable);
 				lResult = lResult.Replace("¤2", "U");
 			}
 			return lResult;
@@ -799,7 +799,7 @@ namespace SQLAdministration
 			}
 			return lResult;
 		}
-		public static string GetCommentsTextSQL(string aId)
+		public static string GetCommentsTextSQL(string atext)
 		{
 			string lResult = "select name, type, o.id from sysobjects O (NOLOCK) join Syscomments C (NOLOCK) on (o.Id = c.Id)  WHERE  C.Text like '%¤1%'  group by name, type, o.id ";
 
@@ -814,13 +814,13 @@ namespace SQLAdministration
 			}
 			if (lResult.Length > 0)
 			{
-				lResult = lResult.Replace("¤1", aId.Replace("'", "''"));
+				lResult = lResult.Replace("¤1", atext.Replace("'", "''"));
 			}
 			return lResult;
 		}
 
 
-		public static string GetDatabaseTableTriggerSQL(string field)
+		public static string GetDatabaseTableTriggerSQL(string atable)
 		{
 			string lResult = "SELECT   o.name, c.text FROM     dbo.sysobjects o join dbo.syscomments c ON (o.id = c.id) WHERE    o.deltrig in (        SELECT id FROM   dbo.sysobjects o         WHERE  Power(2,sysstat & 0xf) & 4607 != 0  AND NOT (Objectproperty(id,N'IsDefaultCnst') = 1     AND category & 0x0800 != 0)  AND o.name NOT LIKE N'#%' AND o.id = Object_id(N'¤1')) AND o.name NOT LIKE '#%' ORDER BY o.name";
 			
@@ -834,7 +834,7 @@ namespace SQLAdministration
 				lResult = lNode.InnerText;
 			}
 			if (lResult.Length > 0)
-				lResult = lResult.Replace("¤1", field);
+				lResult = lResult.Replace("¤1", atable);
 			return lResult;
 		}
 		public static string GetDatabaseDiskSQL()

@@ -72,14 +72,14 @@ namespace SQLAdministration
                             IntPtr.Zero);
 
                         System.Diagnostics.Process[] ps = System.Diagnostics.Process.GetProcesses();
-                        int tint = 0;
+                        int iHandle = 0;
                         foreach (System.Diagnostics.Process p in ps)
                         {
                             string s = p.MainWindowTitle;
                             if (s.ToUpper().IndexOf("SQL administration".ToUpper()) == 0)
-                               tint = (int)p.MainWindowHandle;
+                               iHandle = (int)p.MainWindowHandle;
                         }
-                        if (tint > 0) SendArgs((IntPtr)tint, fParams.ToCopyString());
+                        if (iHandle > 0) SendArgs((IntPtr)iHandle, fParams.ToCopyString());
                     }
                 }
                 else

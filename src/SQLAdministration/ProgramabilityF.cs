@@ -527,7 +527,7 @@ namespace SQLAdministration
       private void InitializeComponent()
       {
          this.components = new System.ComponentModel.Container();
-         System.ComponentModel.ComponentResourceManager recResources = new System.ComponentModel.ComponentResourceManager(typeof(ProgramabilityF));
+         System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ProgramabilityF));
          this.statusStrip1 = new System.Windows.Forms.StatusStrip();
          this.Statuslbl = new System.Windows.Forms.ToolStripStatusLabel();
          this.toolStrip1 = new System.Windows.Forms.ToolStrip();
@@ -631,7 +631,7 @@ namespace SQLAdministration
          // Refreshbtn
          // 
          this.Refreshbtn.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-         this.Refreshbtn.Image = ((System.Drawing.Image)(recResources.GetObject("Refreshbtn.Image")));
+         this.Refreshbtn.Image = ((System.Drawing.Image)(resources.GetObject("Refreshbtn.Image")));
          this.Refreshbtn.ImageTransparentColor = System.Drawing.Color.Magenta;
          this.Refreshbtn.Name = "Refreshbtn";
          this.Refreshbtn.Size = new System.Drawing.Size(23, 22);
@@ -765,7 +765,7 @@ namespace SQLAdministration
          // toolStripButton1
          // 
          this.toolStripButton1.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-         this.toolStripButton1.Image = ((System.Drawing.Image)(recResources.GetObject("toolStripButton1.Image")));
+         this.toolStripButton1.Image = ((System.Drawing.Image)(resources.GetObject("toolStripButton1.Image")));
          this.toolStripButton1.ImageTransparentColor = System.Drawing.Color.Magenta;
          this.toolStripButton1.Name = "toolStripButton1";
          this.toolStripButton1.Size = new System.Drawing.Size(23, 22);
@@ -802,7 +802,7 @@ namespace SQLAdministration
          this.Controls.Add(this.splitContainer1);
          this.Controls.Add(this.toolStrip1);
          this.Controls.Add(this.statusStrip1);
-         this.Icon = ((System.Drawing.Icon)(recResources.GetObject("$this.Icon")));
+         this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
          this.Name = "ProgramabilityF";
          this.Text = "Programmability";
          this.Load += new System.EventHandler(this.ProgramabilityF_Load);

@@ -803,7 +803,7 @@ namespace SQLAdministration
 			this.dbListCTL.Size = new System.Drawing.Size(191, 346);
 			this.dbListCTL.TabIndex = 0;
 			// 
-			// QueryF
+			// SQLF
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -1886,9 +1886,9 @@ namespace SQLAdministration
 		}
 
 		string fvalidchars = " ½1234567890+´qwertyuiopåäsdfghjklæø'<zxcvbnm,.-§!#¤%&/()=?`QWERTYUIOPÅ^*ØÆLKJHGFDSA>ZXCVBNM;:_@£$€{[]}|~€\\µ";
-		private char fhm1 = '"';
-		private char fhm2 = (char)10;
-		private char fhm3 = (char)13;
+		private char fQuote = '"';
+		private char fLineFeed = '\n';
+		private char fCarriageReturn = '\r';
 		private string fPopChars = " ,)}]\n\r"; 
 
 		private void sQLBeatifyToolStripMenuItem_Click(object sender, System.EventArgs e)
@@ -2069,7 +2069,7 @@ namespace SQLAdministration
 
 		private void SQLTB_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			if (fvalidchars.IndexOf(e.KeyChar)>=0 || e.KeyChar == fhm1 || e.KeyChar == fhm2 || e.KeyChar == fhm3)
+			if (fvalidchars.IndexOf(e.KeyChar)>=0 || e.KeyChar == fQuote || e.KeyChar == fLineFeed || e.KeyChar == fCarriageReturn)
 			{
 				if (fPopChars.IndexOf(e.KeyChar) >=0)
 				{
@@ -2086,7 +2086,7 @@ namespace SQLAdministration
 
 		private void SQLTB1_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			if (fvalidchars.IndexOf(e.KeyChar)>=0 || e.KeyChar == fhm1 || e.KeyChar == fhm2 || e.KeyChar == fhm3)
+			if (fvalidchars.IndexOf(e.KeyChar)>=0 || e.KeyChar == fQuote || e.KeyChar == fLineFeed || e.KeyChar == fCarriageReturn)
 			{
 				if (fPopChars.IndexOf(e.KeyChar) >=0)
 					fUndoList.Push(SQLTB1.Text,SQLTB1.SelectionStart);

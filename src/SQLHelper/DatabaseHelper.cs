@@ -47,9 +47,9 @@ namespace SQLHelper
 
             try
             {
-                string lCmdText = ProgSettings.GetConnectionString(aserver, adatabase, auser, apw);
+                string lConnectionString = ProgSettings.GetConnectionString(aserver, adatabase, auser, apw);
 
-                using (SqlConnection conn = new SqlConnection(lCmdText))
+                using (SqlConnection conn = new SqlConnection(lConnectionString))
                 {
                     conn.Open();
 
@@ -90,9 +90,9 @@ namespace SQLHelper
 
             try
             {
-                string lCmdText = ProgSettings.GetConnectionString(aserver, adatabase, auser, apw);
+                string lConnectionString = ProgSettings.GetConnectionString(aserver, adatabase, auser, apw);
 
-                using (SqlConnection conn = new SqlConnection(lCmdText))
+                using (SqlConnection conn = new SqlConnection(lConnectionString))
                 {
                     conn.Open();
 
@@ -263,7 +263,7 @@ namespace SQLHelper
 
         public static string[] GetTables(string aserver, string auser, string apw, string adatabase)
         {
-            string lDatabases = "";
+            string lTables = "";
 
             try
             {
@@ -274,9 +274,9 @@ namespace SQLHelper
                     SqlDataReader reader = cmd.ExecuteReader();
                     while (reader.Read())
                     {
-                        if (lDatabases.Length != 0)
-                            lDatabases += ',';
-                        lDatabases += reader.GetString(0);
+                        if (lTables.Length != 0)
+                            lTables += ',';
+                        lTables += reader.GetString(0);
                     }
                     cmd.Dispose();
                 }
@@ -286,8 +286,8 @@ namespace SQLHelper
                 ProgSettings.WriteError(e.Message);
             }
 
-            if (lDatabases.Length > 0){
-                return lDatabases.Split(",".ToCharArray());}
+            if (lTables.Length > 0){
+                return lTables.Split(",".ToCharArray());}
             return null;
 
         }
@@ -490,11 +490,11 @@ namespace SQLHelper
 
                     while (reader.Read())
                     {
-                        string ltype = FieldByName(reader, "Name").AsString();
+                        string lName = FieldByName(reader, "Name").AsString();
 
                         string lTyp = FieldByName(reader, "type").AsString().Trim();
                         int lId = FieldByName((reader), "Id").AsInteger();
-                        ProgrammabilityInfo fi = new ProgrammabilityInfo(ltype, "", lId);
+                        ProgrammabilityInfo fi = new ProgrammabilityInfo(lName, "", lId);
                         fi.Type = lTyp;
                         lProgrammabilityInfoArray.Add(fi);
                     }
@@ -526,9 +526,9 @@ namespace SQLHelper
 
                     while (reader.Read())
                     {
-                        string ltype = FieldByName(reader,"Name").AsString();
+                        string lName = FieldByName(reader,"Name").AsString();
                         int lId = FieldByName(reader, "Id").AsInteger();
-                        ProgrammabilityInfo fi = new ProgrammabilityInfo(ltype, "", lId);
+                        ProgrammabilityInfo fi = new ProgrammabilityInfo(lName, "", lId);
                         lProgrammabilityInfoArray.Add(fi);
                     }
                     cmd.Dispose();      
@@ -576,7 +576,7 @@ namespace SQLHelper
         // Get text of Trigger
         public static List<TriggerInfo> GetTableTriggerinfo(string aserver, string auser, string apw, string adatabase, string aTable)
         {
-            List<TriggerInfo> lProgrammabilityInfoArray = new List<TriggerInfo>();
+            List<TriggerInfo> lTriggerInfoArray = new List<TriggerInfo>();
 
             try
             {
@@ -591,7 +591,7 @@ namespace SQLHelper
                         string lTrigger = FieldByName(reader, "Name").AsString();
                         string lText = FieldByName(reader, "text").AsString();
                         TriggerInfo ltriggerinfo = new TriggerInfo(lTrigger, lText);
-                        lProgrammabilityInfoArray.Add(ltriggerinfo);
+                        lTriggerInfoArray.Add(ltriggerinfo);
                     }
                     cmd.Dispose();
                 }
@@ -601,7 +601,7 @@ namespace SQLHelper
                 ProgSettings.WriteError(e.Message);
             }
 
-            return lProgrammabilityInfoArray;
+            return lTriggerInfoArray;
         }  
 
         // Reindex table
@@ -1072,7 +1072,7 @@ namespace SQLHelper
         public static bool FileExists(string afilename, string aserver, string auser, string apw)
         {
 
-            bool rand = false;
+            bool retv = false;
 
             try
             {
@@ -1084,7 +1084,7 @@ namespace SQLHelper
                     while (reader.Read())
                     {
                         int lexists = FieldByName(reader, "File Exists").AsInteger();
-                        rand = (lexists == 1);
+                        retv = (lexists == 1);
                     }
                     cmd.Dispose();
                 }
@@ -1095,7 +1095,7 @@ namespace SQLHelper
 
             }
 
-            return rand;
+            return retv;
 
         }
 
@@ -1176,7 +1176,7 @@ namespace SQLHelper
         public static bool DeleteFile(string afilename, string aserver, string auser, string apw)
         {
 
-            bool rand = true;
+            bool retv = true;
 
             try
             {
@@ -1191,11 +1191,11 @@ namespace SQLHelper
             }
             catch (Exception e)
             {
-                rand = false;
+                retv = false;
                 ProgSettings.WriteError(e.Message);
             }
 
-            return rand;
+            return retv;
 
         }
 
@@ -1205,7 +1205,7 @@ namespace SQLHelper
         public static bool CopyFile(string afromfilename, string atofilename, string aserver, string auser, string apw)
         {
 
-            bool rand = true;
+            bool retv = true;
 
             try
             {
@@ -1222,11 +1222,11 @@ namespace SQLHelper
             }
             catch (Exception e)
             {
-                rand = false;
+                retv = false;
                 ProgSettings.WriteError(e.Message);
             }
 
-            return rand;
+            return retv;
 
         }
 
