@@ -38,7 +38,6 @@ namespace SQLAdministration
 
         public bool IsValid ()
         {
-            bool iResult = true;
             if (_server == null) return false;
             if (!(_filename.Length>0)) return false;
             if (!(_databasename.Length > 0)) return false;
@@ -67,7 +66,7 @@ namespace SQLAdministration
             if (!(_databasestructure.Datafilename.Length > 0)) return false;
             if (!(_databasestructure.Logfilename.Length > 0)) return false;
             
-            return iResult;
+            return true;
         }
 
         public bool Execute ()

@@ -26,12 +26,11 @@ namespace SQLAdministration
 
         public bool IsValid ()
         {
-            bool iResult = true;
             if (_server == null) return false;
             if (!(_filename.Length>0)) return false;
             if (!(_databasename.Length > 0)) return false;
             
-            return iResult;
+            return true;
         }
 
         public bool Execute ()

@@ -824,8 +824,7 @@ namespace SQLAdministration
                                                         if (lList != null)
                                                         foreach (ServerItem c in lList)
                                                         {
-                                                            ISQLAdminServer lNextItem = (ISQLAdminServer)new ServerItem(c.Server, c.Username, c.Password);
-                                                            lServers.Add(lNextItem);
+                                                            lServers.Add(new ServerItem(c.Server, c.Username, c.Password));
                                                         }
                                                         lPlugin.ServerList = lServers;
                                                         lPlugin.Host = this;

@@ -160,7 +160,6 @@ namespace SQLAdministration
             
             GB.Text = "Server : " + _server + ", Database : " + _database;
 
-            bool r = true;
             bool fScan = true;
 
             int Rows = 1;
@@ -301,7 +300,7 @@ namespace SQLAdministration
                 DataGV.ResumeLayout();
             }
             timer1.Enabled=false;
-            return r;
+            return true;
 
         }
         private void SQLDBResult_Load(object sender, EventArgs e)
@@ -501,8 +500,7 @@ namespace SQLAdministration
             }
            
              
-            object t1 = DataGV.Columns[oldcol].Tag;
-            DataGV.Sort(new RowComparer(OrderOfSort,oldcol,t1));
+            DataGV.Sort(new RowComparer(OrderOfSort,oldcol,DataGV.Columns[oldcol].Tag));
         }
 
         private void GB_MouseHover(object sender, EventArgs e)
@@ -521,12 +519,9 @@ namespace SQLAdministration
         {
             if (DataGV.SelectedCells.Count == 1)
             {
-                string t1 = DataGV.SelectedCells[0].Value.ToString();
-                string t2 = "Fieldinfo";
-                
                 InfoDlg d = new InfoDlg();
-                d.Text = t2;
-                d.Info =t1;
+                d.Text = "Fieldinfo";
+                d.Info = DataGV.SelectedCells[0].Value.ToString();
                 d.ShowDialog();
                 
             }

@@ -1129,9 +1129,8 @@ namespace SQLAdministration
 		{
 			if (SQLReader != null)
 			{
-				System.Data.SqlClient.SqlDataReader reader=SQLReader;
 				System.DateTime dt = System.DateTime.Now;
-				bool firstresult = reader.Read();
+				bool firstresult = SQLReader.Read();
 				bool nextresult = firstresult;
 				while (!nextresult)
 				{
@@ -1144,16 +1143,16 @@ namespace SQLAdministration
 					asqlr.dbPassword = _dbPassword;
 					asqlr.OnRecordChanged += new SQLDBResult.OnRecordChangedEvent(aresult_OnRecordChanged);
 					asqlr.sql = fSQL;
-					asqlr.ExecuteWithReader(reader,dt,vStart);
+					asqlr.ExecuteWithReader(SQLReader,dt,vStart);
 					Splitter splitter1 = new Splitter();
 					splitter1.Tag=aQueryThread.Database+"|"+(vResultNo*2-1).ToString();
 					if (ShowInfoChk.Checked) asqlr.Height = 250; else asqlr.Height = 150; 
 					vResultlist.Add(asqlr);
 					vResultlist.Add(splitter1);
-					bool nr = reader.NextResult();
+					bool nr = SQLReader.NextResult();
 					if (nr)
 					{
-						firstresult = reader.Read();
+						firstresult = SQLReader.Read();
 						nextresult = firstresult;
 					}
 					else
@@ -1174,24 +1173,24 @@ namespace SQLAdministration
 					asqlr.dbPassword = _dbPassword;
 					asqlr.OnRecordChanged += new SQLDBResult.OnRecordChangedEvent(aresult_OnRecordChanged);
 					asqlr.sql = fSQL;
-					asqlr.ExecuteWithReader(reader,dt,vStart);				
+					asqlr.ExecuteWithReader(SQLReader,dt,vStart);				
 					Splitter splitter1 = new Splitter();
 					splitter1.Tag=aQueryThread.Database+"|"+(vResultNo*2-1).ToString();
 					if (ShowInfoChk.Checked) asqlr.Height = 250; else asqlr.Height = 150; 
 					vResultlist.Add(asqlr);
 					vResultlist.Add(splitter1);
-					firstresult = reader.NextResult();
+					firstresult = SQLReader.NextResult();
 					if (firstresult)
 					{
-						firstresult = reader.Read();
+						firstresult = SQLReader.Read();
 					}
 					else
 					{
 						bool ext = false;
 						while (!ext)
 						{
-							bool nr = reader.NextResult();
-							if (nr) ext =reader.Read();
+							bool nr = SQLReader.NextResult();
+							if (nr) ext =SQLReader.Read();
 							else ext = true;
 						}
 
@@ -1425,7 +1424,7 @@ namespace SQLAdministration
 				if (tsi !=null && tsi is ToolStripMenuItem) 
 					if (!tsi.Tag.ToString().Equals("FIXED"))
 					{
-						((ToolStripMenuItem)tsi).Text = "&" + accel[i] + " " + ((ToolStripMenuItem)tsi).Text.Substring(3,tsi.Text.Length-3);
+						tsi.Text = "&" + accel[i] + " " + tsi.Text.Substring(3,tsi.Text.Length-3);
 						i++;
 					}
 			}
@@ -1673,9 +1672,6 @@ namespace SQLAdministration
 		{
 			get
 			{
-				CharPoint cp = CharPoint.Empty;
-
-
 				HandleRef href = usertf ? new HandleRef(RichSQLTB,RichSQLTB.Handle) : new HandleRef(SQLTB1,SQLTB1.Handle);
 				int ai = (int)SendMessage( href,EM_LINEFROMCHAR,-1,0);
 				int i = (int)SendMessage(href,EM_GETSEL,0,0);
@@ -1683,7 +1679,6 @@ namespace SQLAdministration
 
 				int	i1 = (int)SendMessage(href,EM_LINEINDEX,-1, 0 );
 				int aj = (c - i1);
-				cp = new CharPoint(ai + 1, aj + 1);
 				return new CharPoint(ai + 1, aj + 1);
 			}
 		}

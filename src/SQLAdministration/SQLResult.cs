@@ -318,7 +318,6 @@ namespace SQLAdministration
 		public bool ExecuteWithReader(SqlDataReader oSqlReader,DateTime vOpen,DateTime vStart)
 		{
 			GB.Text = "Server : " + _server + ", Database : " + _database;
-			bool isOK = true;
 
 			int RecNo = 1;
 
@@ -450,7 +449,7 @@ namespace SQLAdministration
 
 			}
 
-			return isOK;
+			return true;
 		}
 
 

@@ -182,23 +182,18 @@ namespace SQLAdministration
                         lColumnHeader = this.ResultLV.Columns.Add("Id");
                         lColumnHeader.Width = 150;
 
-                        ListViewItem lUserItem;
-                        foreach (var lDatabaseItem in this.dbListCTL.DatabaselistView().SelectedItems)
+                        foreach (ListViewItem lDatabaseItem in this.dbListCTL.DatabaselistView().SelectedItems)
                         {
-                            lUserItem = (ListViewItem)lDatabaseItem;
-
-                            lItemInfo = DatabaseHelper.GetProgrammabilityInfo(this.dbListCTL.server, this.dbListCTL.dbUser, this.dbListCTL.dbPassword, lUserItem.SubItems[0].Text, lType);
+                            lItemInfo = DatabaseHelper.GetProgrammabilityInfo(this.dbListCTL.server, this.dbListCTL.dbUser, this.dbListCTL.dbPassword, lDatabaseItem.SubItems[0].Text, lType);
                             if (lItemInfo != null)
                             {
                                 ListViewItem lItem;
-                                ProgrammabilityInfo lViewInfo;
-                                foreach (var lViewItem in lItemInfo)
+                                foreach (ProgrammabilityInfo lViewInfo in lItemInfo)
                                 {
-                                    lViewInfo = (ProgrammabilityInfo)lViewItem;
                                     if (lViewInfo.Name.ToUpper().Contains(this.SearchTB.Text.ToUpper()))
                                     {
                                         lItem = this.ResultLV.Items.Add(dbListCTL.server);
-                                        lItem.SubItems.Add(lUserItem.SubItems[0].Text);
+                                        lItem.SubItems.Add(lDatabaseItem.SubItems[0].Text);
                                         lItem.SubItems.Add(lViewInfo.Name);
                                         lItem.SubItems.Add(lViewInfo.Id.ToString());
                                     }
@@ -220,22 +215,16 @@ namespace SQLAdministration
                         lColumnHeader.Width = 150;
 
 
-                        ListViewItem lUserItem;
-                        foreach (var lDatabaseItem in this.dbListCTL.DatabaselistView().SelectedItems)
+                        foreach (ListViewItem lDatabaseItem in this.dbListCTL.DatabaselistView().SelectedItems)
                         {
-                            lUserItem = (ListViewItem)lDatabaseItem;
-
-                            lItemInfo = DatabaseHelper.GetProgrammabilityInfoComments(this.dbListCTL.server, this.dbListCTL.dbUser, this.dbListCTL.dbPassword, lUserItem.SubItems[0].Text, this.SearchTB.Text);
+                            lItemInfo = DatabaseHelper.GetProgrammabilityInfoComments(this.dbListCTL.server, this.dbListCTL.dbUser, this.dbListCTL.dbPassword, lDatabaseItem.SubItems[0].Text, this.SearchTB.Text);
                             if (lItemInfo != null)
                             {
                                 ListViewItem lItem;
-                                ProgrammabilityInfo lViewInfo;
-                                foreach (var lViewItem in lItemInfo)
+                                foreach (ProgrammabilityInfo lViewInfo in lItemInfo)
                                 {
-                                    lViewInfo = (ProgrammabilityInfo)lViewItem;
-
                                     lItem = this.ResultLV.Items.Add(dbListCTL.server);
-                                    lItem.SubItems.Add(lUserItem.SubItems[0].Text);
+                                    lItem.SubItems.Add(lDatabaseItem.SubItems[0].Text);
                                     int j = 0;
                                     string type = "";
                                     foreach (string lItemtype in this.fItemType)
@@ -274,13 +263,13 @@ namespace SQLAdministration
                         lItems = DatabaseHelper.GetTables(this.dbListCTL.server, this.dbListCTL.dbUser, this.dbListCTL.dbPassword, lDatabaseItem.SubItems[0].Text);
                         if (lItems != null)
                         {
-                            foreach (string lFI in lItems)
+                            foreach (string lTable in lItems)
                             {
-                                if (lFI.ToUpper().Contains(this.SearchTB.Text.ToUpper()))
+                                if (lTable.ToUpper().Contains(this.SearchTB.Text.ToUpper()))
                                 {
                                     lItem = this.ResultLV.Items.Add(dbListCTL.server);
                                     lItem.SubItems.Add(lDatabaseItem.SubItems[0].Text);
-                                    lItem.SubItems.Add(lFI);
+                                    lItem.SubItems.Add(lTable);
                                 }
                             }
                         }
@@ -306,12 +295,12 @@ namespace SQLAdministration
                     lItems = DatabaseHelper.Databases(lServer.Server, lServer.Username, lServer.Password);
                     if (lItems != null)
                     {
-                        foreach (string lFI in lItems)
+                        foreach (string lDatabase in lItems)
                         {
-                            if (lFI.ToUpper().Contains(this.SearchTB.Text.ToUpper()))
+                            if (lDatabase.ToUpper().Contains(this.SearchTB.Text.ToUpper()))
                             {
                                 lItem = this.ResultLV.Items.Add(lServer.Server);
-                                lItem.SubItems.Add(lFI);
+                                lItem.SubItems.Add(lDatabase);
                             }
                         }
                     }
@@ -456,18 +445,15 @@ namespace SQLAdministration
             if (this.ResultLV.Items.Count > 0)
             {
                 string lKopi = "";
-                ColumnHeader lColumn;
-                foreach (var lItems in this.ResultLV.Columns)
+                foreach (ColumnHeader lColumn in this.ResultLV.Columns)
                 {
-                    lColumn = (ColumnHeader)lItems;
                     lKopi = lKopi + lColumn.Text + ",";
                 }
                 lKopi += "\r\n"; 
                 foreach (ListViewItem lItem in this.ResultLV.Items)
                 {
-                    foreach (var lItems in this.ResultLV.Columns)
+                    foreach (ColumnHeader lColumn in this.ResultLV.Columns)
                     {
-                        lColumn = (ColumnHeader)lItems;
                         lKopi = lKopi + lItem.SubItems[lColumn.Index].Text + ",";
                     }
                     lKopi += "\r\n"; 
@@ -482,18 +468,15 @@ namespace SQLAdministration
             if (this.ResultLV.Items.Count > 0)
             {
                 string lKopi = "";
-                ColumnHeader lColumn;
-                foreach (var lItems in this.ResultLV.Columns)
+                foreach (ColumnHeader lColumn in this.ResultLV.Columns)
                 {
-                    lColumn = (ColumnHeader)lItems;
                     lKopi = lKopi + lColumn.Text + "\t";
                 }
                 lKopi += "\r\n"; 
                 foreach (ListViewItem lItem in this.ResultLV.Items)
                 {
-                    foreach (var lItems in this.ResultLV.Columns)
+                    foreach (ColumnHeader lColumn in this.ResultLV.Columns)
                     {
-                        lColumn = (ColumnHeader)lItems;
                         lKopi = lKopi + lItem.SubItems[lColumn.Index].Text + "\t";
                     }
                     lKopi += "\r\n"; 

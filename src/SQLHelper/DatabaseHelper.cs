@@ -20,8 +20,7 @@ namespace SQLHelper
             string[] lSQLSplitted, lSQLTmpSplit;
             string s;
 
-            string[] words = {"GO\r\n", "Go\r\n", "gO\r\n", "go\r\n"};
-            lSQLSplitted = (string[]) words;
+            lSQLSplitted = new string[] {"GO\r\n", "Go\r\n", "gO\r\n", "go\r\n"};
    
 
             lSQLTmpSplit = aSQL.Split(lSQLSplitted, StringSplitOptions.RemoveEmptyEntries);
@@ -194,7 +193,7 @@ namespace SQLHelper
                 ProgSettings.WriteError(e.Message);
             }
 
-            return Convert.ToInt64(ldbsize/128 * 100 / 100);
+            return ldbsize/128 * 100 / 100;
 
         }
 
@@ -241,7 +240,7 @@ namespace SQLHelper
 
                     while (reader.Read())
                     {
-                        luserCount = (long)reader.GetInt32(0);
+                        luserCount = reader.GetInt32(0);
                     }
 
                     cmd.Dispose();
@@ -493,7 +492,7 @@ namespace SQLHelper
                         string lName = FieldByName(reader, "Name").AsString();
 
                         string lTyp = FieldByName(reader, "type").AsString().Trim();
-                        int lId = FieldByName((reader), "Id").AsInteger();
+                        int lId = FieldByName(reader, "Id").AsInteger();
                         ProgrammabilityInfo fi = new ProgrammabilityInfo(lName, "", lId);
                         fi.Type = lTyp;
                         lProgrammabilityInfoArray.Add(fi);

@@ -249,8 +249,7 @@ namespace Tools
                 info = GetInfo(document);
             }
             if (info == null) return "";
-            string iFullfilenamename = Path.GetTempPath() + applicationName + @"\" + autoUpdate + @"\" + (info.Version + @"\" + LocalFileName(info));
-            return iFullfilenamename;
+            return Path.GetTempPath() + applicationName + @"\" + autoUpdate + @"\" + info.Version + @"\" + LocalFileName(info);
 
         }
 

@@ -206,7 +206,7 @@ public static class Store
                         if (p > 0 && int.TryParse(decl.Substring(p + 1).Split(',', ')')[0], out var n)) len = t.name is "nchar" or "nvarchar" ? n * 2 : t.name is "char" or "varchar" or "binary" or "varbinary" ? n : len;
                         else if (t.name is "char" or "varchar" or "binary" or "varbinary" or "nchar" or "nvarchar") len = t.name.StartsWith("n") ? 2 : 1;
                         int colid = (int)(long)col[0] + 1, nullable = (long)col[3] == 0 ? 1 : 0;
-                        rows.Add(new object[] { (string)col[1], o.Id, t.xtype, 0, UserType(t.name), len, t.prec, t.scale, colid, 0, 0, 0, colid, nullable * 8, t.xtype, 0, t.prec, t.scale, 0, 0, nullable, t.name.Contains("char") ? "SQL_Latin1_General_CP1_CI_AS" : null });
+                        rows.Add(new object[] { col[1], o.Id, t.xtype, 0, UserType(t.name), len, t.prec, t.scale, colid, 0, 0, 0, colid, nullable * 8, t.xtype, 0, t.prec, t.scale, 0, 0, nullable, t.name.Contains("char") ? "SQL_Latin1_General_CP1_CI_AS" : null });
                     }
                 return rows;
             case "systypes":
