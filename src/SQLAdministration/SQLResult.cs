@@ -16,31 +16,6 @@ namespace SQLAdministration
 		}
 
 		public delegate void OnRecordChangedEvent(string aRecno);
-		private OnRecordChangedEvent _OnRecordChanged;
-
-		private static Dictionary<string, int> dSwitchString1 = new Dictionary<string, int>(8)
-		{
-			{ "Int", 0 },
-			{ "Int16", 1 },
-			{ "Int32", 2 },
-			{ "Int64", 3 },
-			{ "Date", 4 },
-			{ "DateTime", 5 },
-			{ "Double", 6 },
-			{ "Decimal", 7 }
-		};
-
-		private static Dictionary<string, int> dSwitchString2 = new Dictionary<string, int>(8)
-		{
-			{ "Int", 0 },
-			{ "Int16", 1 },
-			{ "Int32", 2 },
-			{ "Int64", 3 },
-			{ "Date", 4 },
-			{ "DateTime", 5 },
-			{ "Double", 6 },
-			{ "Decimal", 7 }
-		};
 
 		private string _server = "";
 		private string _dbUser = "";
@@ -95,11 +70,7 @@ namespace SQLAdministration
 			}
 		}
 
-		public event OnRecordChangedEvent OnRecordChanged
-		{
-			add { _OnRecordChanged += value; }
-			remove { _OnRecordChanged -= value; }
-		}
+		public event OnRecordChangedEvent OnRecordChanged;
 
 		public bool showInfo
 		{
@@ -188,43 +159,28 @@ namespace SQLAdministration
 
 								string fieldtype = oSqlReader.GetFieldType(i).Name;
 
-								if (fieldtype != null)
+								switch (fieldtype)
 								{
-									int fSwitchString;
-									if (dSwitchString1.TryGetValue(fieldtype, out fSwitchString))
-									{
-										switch (fSwitchString)
-										{
-											case 0:
-											case 1:
-											case 2:
-											case 3:
-												// 0"Int", 1"Int16", 2"Int32", 3"Int64" 
-												h.Tag = "3";	//right-align
-												h.Width = 60;
-												break;
-											case 4:
-											case 5:
-												// 4"Date", 5"DateTime" 
-												h.Tag = "2";	//center
-												h.Width = 80;
-												break;
-											case 6:
-											case 7:
-												// 6"Double", 7"Decimal" 
-												h.Tag = "4";	//left-align
-												h.Width = 75;
-												break;
-										}
-									}
-									else
-									{
+									case "Int":
+									case "Int16":
+									case "Int32":
+									case "Int64":
+										h.Tag = "3";	//right-align
+										h.Width = 60;
+										break;
+									case "Date":
+									case "DateTime":
+										h.Tag = "2";	//center
+										h.Width = 80;
+										break;
+									case "Double":
+									case "Decimal":
+										h.Tag = "4";	//left-align
+										h.Width = 75;
+										break;
+									default:
 										h.Width = 120;
-									}
-								}
-								else
-								{
-									h.Width = 120;
+										break;
 								}
 							}
 						}
@@ -346,43 +302,28 @@ namespace SQLAdministration
 
 						string fieldtype = oSqlReader.GetFieldType(i).Name;
 
-						if (fieldtype != null)
+						switch (fieldtype)
 						{
-							int fSwitchString;
-							if (dSwitchString2.TryGetValue(fieldtype, out fSwitchString))
-							{
-								switch (fSwitchString)
-								{
-									case 0:
-									case 1:
-									case 2:
-									case 3:
-										// 0"Int", 1"Int16", 2"Int32", 3"Int64" 
-										h.Tag = "3";	//right-align
-										h.Width = 60;
-										break;
-									case 4:
-									case 5:
-										// 4"Date", 5"DateTime" 
-										h.Tag = "2";	//center
-										h.Width = 80;
-										break;
-									case 6:
-									case 7:
-										// 6"Double", 7"Decimal" 
-										h.Tag = "4";	//left-align
-										h.Width = 75;
-										break;
-								}
-							}
-							else
-							{
+							case "Int":
+							case "Int16":
+							case "Int32":
+							case "Int64":
+								h.Tag = "3";	//right-align
+								h.Width = 60;
+								break;
+							case "Date":
+							case "DateTime":
+								h.Tag = "2";	//center
+								h.Width = 80;
+								break;
+							case "Double":
+							case "Decimal":
+								h.Tag = "4";	//left-align
+								h.Width = 75;
+								break;
+							default:
 								h.Width = 120;
-							}
-						}
-						else
-						{
-							h.Width = 120;
+								break;
 						}
 					}
 				}
@@ -546,8 +487,8 @@ namespace SQLAdministration
 		{
 			if (ResultLV.SelectedItems.Count > 0 && !fInternal)
 			{
-				if (_OnRecordChanged != null)
-					_OnRecordChanged(ResultLV.SelectedItems[0].SubItems[0].Text);
+				if (OnRecordChanged != null)
+					OnRecordChanged(ResultLV.SelectedItems[0].SubItems[0].Text);
 			}
 
 		}
