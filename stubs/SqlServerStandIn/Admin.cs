@@ -80,7 +80,7 @@ public partial class Batch
                             throw new SqlError(5133, $"Directory lookup for the file \"{f.Filename}\" failed with the operating system error 3(The system cannot find the path specified.).");
                     }
                     Store.CreateFiles(name, files);
-                    foreach (var f in files.Skip(1).Where(f => f.Groupid == 1)) Store.SizeLog(f);
+                    foreach (var f in files.Skip(1).Where(f => f.Groupid == 1)) Store.SizeFile(f);
                     Server.AddDb(name, files[0].Filename);
                     foreach (var f in files) Info($"The CREATE DATABASE process is allocating {f.Size / 128.0:0.00} MB on disk '{f.Name}'.", 1802);
                     return true;
@@ -95,7 +95,7 @@ public partial class Batch
                         var f = files.FirstOrDefault(x => Store.Same(x.Name.Trim(), logical)) ?? throw new SqlError(5041, $"MODIFY FILE failed. File '{logical}' does not exist.");
                         var nf = Apply(f, am.FileDeclaration, true);
                         Store.SetFiles(c, files.Select(x => x.Fileid == f.Fileid ? nf : x));
-                        if (nf.Fileid != 1) Store.SizeLog(nf);
+                        if (nf.Fileid != 1) Store.SizeFile(nf);
                         return 0;
                     });
                     return true;
@@ -123,7 +123,7 @@ public partial class Batch
                         var init = (int)Conv.ToLong(Store.Info(c, "loginit") ?? 0L);
                         var files = Store.Files(c).Select(f => f.Groupid == 0 && init > 0 && f.Size > init ? f with { Size = init } : f).ToList();
                         Store.SetFiles(c, files);
-                        foreach (var f in files.Where(f => f.Groupid == 0)) Store.SizeLog(f);
+                        foreach (var f in files.Where(f => f.Groupid == 0)) Store.SizeFile(f);
                         return 0;
                     });
                     return true;
@@ -202,7 +202,7 @@ public partial class Batch
         {
             Store.SetFiles(c, targets); Store.SetInfo(c, "name", name); Store.SetInfo(c, "logused", 0);
         }
-        foreach (var f in targets.Where(f => f.Fileid != 1)) Store.SizeLog(f);
+        foreach (var f in targets.Where(f => f.Fileid != 1)) Store.SizeFile(f);
         Server.AddDb(name, data.Filename, existing?.Dbid ?? 0);
         long pages = (new FileInfo(local).Length + 8191) / 8192;
         Info($"Processed {pages} pages for database '{name}', file '{data.Name}' on file 1.", 4035);
@@ -257,7 +257,7 @@ public partial class Batch
                         : (int)((new FileInfo(Server.Map(f.Filename)).Length + 8191) / 8192);
                     var nf = f with { Size = Math.Min(f.Size, Math.Max(Math.Max(target, used), 8)) };
                     Store.SetFiles(S.Conn, files.Select(x => x.Fileid == f.Fileid ? nf : x));
-                    if (f.Fileid != 1) Store.SizeLog(nf);
+                    if (f.Fileid != 1) Store.SizeFile(nf);
                     var r = new ResultSet(("DbId", Kind.Int2), ("FileId", Kind.Int2), ("CurrentSize", Kind.Int4), ("MinimumSize", Kind.Int4), ("UsedPages", Kind.Int4), ("EstimatedPages", Kind.Int4));
                     r.Add(S.Dbid, f.Fileid, nf.Size, Math.Max(used, 8), used, used); Emit(r);
                     break;
@@ -311,7 +311,7 @@ public partial class Batch
                             var dir = Path.GetDirectoryName(Server.Map(f.Filename));
                             if (!Directory.Exists(dir)) f = f with { Filename = paths[0].Substring(0, paths[0].LastIndexOf('\\') + 1) + n + "_log.LDF" };
                             files[i] = f = f with { Size = 63, Maxsize = -1, Growth = 10, Status = 0x42 | Pct };
-                            Store.SizeLog(f); Store.SetInfo(c, "logused", 0); Store.SetInfo(c, "loginit", 63);
+                            Store.SizeFile(f); Store.SetInfo(c, "logused", 0); Store.SetInfo(c, "loginit", 63);
                             Info($"New log file '{f.Filename}' was created.", 5105);
                         }
                         Store.SetFiles(c, files); Store.SetInfo(c, "name", n);

@@ -79,10 +79,10 @@ public static class Store
             SetInfo(c, "name", dbName); SetInfo(c, "logused", 0);
             SetInfo(c, "loginit", files.Where(f => f.Groupid == 0).Sum(f => f.Size));
         }
-        foreach (var f in files.Where(f => f.Groupid == 0)) SizeLog(f);
+        foreach (var f in files.Where(f => f.Groupid == 0)) SizeFile(f);
     }
 
-    public static void SizeLog(FileRow f)
+    public static void SizeFile(FileRow f)
     {
         using var fs = new FileStream(Server.Map(f.Filename), FileMode.OpenOrCreate);
         fs.SetLength((long)f.Size * 8192);
@@ -123,7 +123,7 @@ public static class Store
                 throw new SqlError(9002, $"The log file for database '{dbName}' is full. Back up the transaction log for the database to free up some log space.", 17);
             size = log.Maxsize == -1 ? size + grow : Math.Min(size + grow, log.Maxsize);
         }
-        if (size != log.Size) { log = log with { Size = size }; SetFiles(c, files.Select(f => f.Fileid == log.Fileid ? log : f)); SizeLog(log); }
+        if (size != log.Size) { log = log with { Size = size }; SetFiles(c, files.Select(f => f.Fileid == log.Fileid ? log : f)); SizeFile(log); }
         SetInfo(c, "logused", used);
     }
 

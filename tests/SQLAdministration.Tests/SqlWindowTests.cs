@@ -241,7 +241,7 @@ namespace SQLAdministration.Tests
             Call(lForm, "replaceToolStripMenuItem_Click", null, EventArgs.Empty);
             Assert.Equal("select dbname from t where id = 'x' or id = 'y'", lForm.SQL);
 
-            // - Replace all with a text that holds the searched one ends (on a thread of its own: it used to search on forever)
+            // - Replace all with a text that holds the searched one ends (on a thread of its own, so that an endless search fails the test)
             Thread lReplaceAll = new Thread(delegate() { Call(lForm, "ff_OnReplaceAll", "dbname", "dbname, dbname", true); });
             lReplaceAll.IsBackground = true;
             lReplaceAll.Start();
